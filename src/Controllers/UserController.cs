@@ -1,0 +1,117 @@
+using FinalProject.Models;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+using System.Web.Mvc;
+
+namespace FinalProject.Controllers
+{
+    public class UserController : Controller
+    {
+        public IMarket rpo;
+        ProjectDataBaseEntities1 dbe = new ProjectDataBaseEntities1();
+        public UserController(FinalImplement i)
+        {
+            rpo = i;
+        }
+
+        // GET: User
+        public ActionResult Index()
+        {
+            return View();
+        }
+
+        public ActionResult Adds()
+        {
+            return View(dbe.Adds.ToList());
+        }
+
+        public ActionResult PostAdd()
+        {
+            if (Session["Check"] != null || Session["admin"] != null)
+            {
+                return View(dbe.Catagories.ToList());
+            }
+            else
+            {
+                ViewBag.isUser = false;
+                return RedirectToAction("LogIn", "Home");
+            }
+        }
+
+        public int GetMaxID()
+        {
+            try
+            {
+                int maxid = dbe.Adds.Max(p => p.AddId);
+                return maxid + 1;
+            }
+            catch (Exception E)
+            {
+                return 1;
+            }
+        }
+        public ActionResult SaveAdd(Add ad)
+        {
+            int id = GetMaxID();
+            string name = Request["UserName"];
+            for (int i = 1; i <= Request.Files.Count; i++)
+            {
+                var File = Request.Files[i - 1];
+                string[] data = File.FileName.Split('.');
+                ad.Url = id + "_" + i + "." + data[data.Length - 1];
+                File.SaveAs(Server.MapPath(@"~\Images\" + ad.Url));
+            }
+            ad.UserName = name;
+            rpo.SaveAdd(ad);
+            return View();
+        }
+
+        public ActionResult About()
+        {
+            return View();
+        }
+
+        public ActionResult Search(Add a)
+        {
+            var data = dbe.Adds.Where(x => x.Ctagory == a.Ctagory && x.Title == a.Title).Select(x => x);
+            return View(data);
+        }
+
+        public ActionResult Account()
+        {
+            if (Session["Check"] != null || Session["admin"] != null)
+            {
+                var user = (UserInfo)Session["check"];
+                var data = dbe.Adds.Where(x => x.UserName == user.UserName).Select(x => x);
+                return View(data);
+            }
+            return RedirectToAction("LogIn", "Home");
+        }
+        public ActionResult Catagory()
+        {
+            string data = Request["data"];
+            var Author = dbe.Adds.Where(x => x.Ctagory == data).Select(x => x);
+            return View(Author);
+        }
+
+        public ActionResult delete(int id)
+        {
+            if (Session["Check"] != null || Session["admin"] != null)
+            {
+                var delete = dbe.Adds.FirstOrDefault(x => x.AddId == id);
+                dbe.Adds.Remove(delete);
+                dbe.SaveChanges();
+                return RedirectToAction("Account", "User");
+            }
+            return RedirectToAction("LogIn", "Home");
+        }
+
+        public ActionResult LogOut()
+        {
+            Session["check"] = null;
+            return RedirectToAction("Index", "Home");
+        }
+    }
+}

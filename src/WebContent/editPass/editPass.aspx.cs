@@ -1,0 +1,292 @@
+using System;
+using System.Linq;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+
+using System.Data.SqlClient;
+
+namespace FinalProject.WebContent.editPass
+{
+    public partial class editPass : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            string communityPage = Request.QueryString["Page"];
+            string postCode = Request.QueryString["PostCode"];
+            string mode = Request.QueryString["Mode"];
+            if (mode.Equals("commentRemove")) //댓글 삭제
+            {
+                string commentCode = Request.QueryString["CommentCode"];
+                SqlConnection conn = new SqlConnection();
+                conn.ConnectionString = System.Web.Configuration.WebConfigurationManager.
+                                                ConnectionStrings["connectionString"].ConnectionString;
+                conn.Open();
+                string strSel = "select * from comment where commentCode = @commentCode";
+                SqlCommand cmdSel = new SqlCommand(strSel, conn);
+                cmdSel.Parameters.AddWithValue("@commentCode", commentCode);
+                cmdSel.ExecuteNonQuery();
+                SqlDataReader reader = cmdSel.ExecuteReader();
+                reader.Read();
+                if (reader["commentAuth"].Equals("user")) //CODE 로그인유저
+                {
+                    if (!User.Identity.IsAuthenticated)
+                    {
+                        Response.Write("<script>alert('댓글 작성자만 댓글을 삭제할 수 있습니다');location.href='/WebContent/Page/postReadPage.aspx?Page=" + communityPage + "&PostCode=" + postCode + "';</script>");
+                    }
+                    if (reader["commentUser"].Equals(User.Identity.Name))
+                    {
+                        try
+                        {
+                            SqlConnection connRemove = new SqlConnection();
+                            connRemove.ConnectionString = System.Web.Configuration.WebConfigurationManager.
+                                                            ConnectionStrings["connectionString"].ConnectionString;
+                            connRemove.Open();
+                            string strRemove = "delete from comment where commentCode = @commentCode";
+                            SqlCommand cmdRemove = new SqlCommand(strRemove, connRemove);
+                            cmdRemove.Parameters.AddWithValue("@commentCode", commentCode);
+                            cmdRemove.ExecuteNonQuery();
+                            connRemove.Close();
+                            Response.Write("<script>alert('댓글이 성공적으로 삭제되었습니다');location.href='/WebContent/Page/postReadPage.aspx?Page=" + communityPage + "&PostCode=" + postCode + "';</script>");
+                        }
+                        catch (Exception ex)
+                        {
+                            Response.Write("<script>alert('" + ex + "');location.href='../Page/indexPage.aspx';</script>");
+                        }
+                    }
+                    else
+                    {
+                        Response.Write("<script>alert('댓글 작성자만 댓글을 삭제할 수 있습니다');location.href='/WebContent/Page/postReadPage.aspx?Page=" + communityPage + "&PostCode=" + postCode + "';</script>");
+                    }
+                }
+                else if (reader["commentAuth"].Equals("guest")) // 비로그인 유저의 경우
+                {
+                    if (User.Identity.IsAuthenticated)
+                    {
+                        Response.Write("<script>alert('댓글 작성자만 댓글을 삭제할 수 있습니다');location.href='/WebContent/Page/postReadPage.aspx?Page=" + communityPage + "&PostCode=" + postCode + "';</script>");
+                    }
+                }
+            }
+            else
+            {
+
+                //비밀번호를 입력해 주세요 코드만 입력해 줬으니까 쿼리스트링에서 값을 가져온다
+                try
+                {
+                    SqlConnection conn = new SqlConnection();
+                    conn.ConnectionString = System.Web.Configuration.WebConfigurationManager.
+                                                    ConnectionStrings["connectionString"].ConnectionString;
+                    conn.Open();
+
+                    string strSel = "select * from communitypost where communityPostCode = @communityPostCode";
+                    SqlCommand cmdSel = new SqlCommand(strSel, conn);
+                    cmdSel.Parameters.AddWithValue("@communityPostCode", postCode);
+                    cmdSel.ExecuteNonQuery();
+                    SqlDataReader reader = cmdSel.ExecuteReader();
+                    reader.Read();
+
+                    if (reader["communityPostAuth"].Equals("user")) //CODE 로그인유저
+                    {
+                        if (!User.Identity.IsAuthenticated)
+                        {
+                            Response.Write("<script>alert('게시글 작성자만 글을 수정 혹은 삭제할 수 있습니다');location.href='/WebContent/Page/postReadPage.aspx?Page=" + communityPage + "&PostCode=" + postCode + "';</script>");
+                        }
+                        if (reader["communityPostUser"].Equals(User.Identity.Name))
+                        {
+                            if (mode.Equals("edit")) //수정 모드일경우 수정페이지로 리다이렉션
+                            {
+                                Response.Redirect("/WebContent/Page/postEditPage.aspx?Page=" + communityPage + "&PostCode=" + postCode);
+                            }
+                            else if (mode.Equals("remove"))
+                            {
+                                try
+                                {
+                                    SqlConnection connRemove = new SqlConnection();
+                                    connRemove.ConnectionString = System.Web.Configuration.WebConfigurationManager.
+                                                                    ConnectionStrings["connectionString"].ConnectionString;
+                                    connRemove.Open();
+                                    string strRemove = "delete from communitypost where communityPostCode = @communityPostCode";
+                                    SqlCommand cmdRemove = new SqlCommand(strRemove, connRemove);
+                                    cmdRemove.Parameters.AddWithValue("@communityPostCode", postCode);
+                                    cmdRemove.ExecuteNonQuery();
+                                    connRemove.Close();
+                                    Response.Write("<script>alert('게시글이 성공적으로 삭제되었습니다');location.href='/WebContent/Page/postListPage.aspx?Page=" + communityPage + "';</script>");
+                                }
+                                catch (Exception ex)
+                                {
+                                    Response.Write("<script>alert('" + ex + "');location.href='../Page/indexPage.aspx';</script>");
+                                }
+                            }
+                            else
+                            {
+                                Response.Write("<script>alert('잘못된 접근입니다');location.href='/WebContent/Page/postReadPage.aspx?Page=" + communityPage + "&PostCode=" + postCode + "';</script>");
+                            }
+                        }
+                        else
+                        {
+                            Response.Write("<script>alert('게시글 작성자만 글을 수정 혹은 삭제할 수 있습니다');location.href='/WebContent/Page/postReadPage.aspx?Page=" + communityPage + "&PostCode=" + postCode + "';</script>");
+                        }
+                    }
+                    else if (reader["communityPostAuth"].Equals("guest")) // 비로그인 유저의 경우
+                    {
+                        if (User.Identity.IsAuthenticated)
+                        {
+                            Response.Write("<script>alert('게시글 작성자만 글을 수정 혹은 삭제할 수 있습니다');location.href='/WebContent/Page/postReadPage.aspx?Page=" + communityPage + "&PostCode=" + postCode + "';</script>");
+                        }
+                        conn.Close();
+                        reader.Close();
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Response.Write("<script>alert('" + ex + "');location.href='../Page/indexPage.aspx';</script>");
+                }
+            }
+        }
+
+        protected void Button1_Click(object sender, EventArgs e)
+        {
+            string communityPage = Request.QueryString["Page"];
+            string postCode = Request.QueryString["PostCode"];
+            string mode = Request.QueryString["Mode"];
+            string password = this.password.Text; //입력한 비밀번호
+            if (mode.Equals("edit"))
+            {
+                try
+                {
+                    SqlConnection conn = new SqlConnection();
+                    conn.ConnectionString = System.Web.Configuration.WebConfigurationManager.
+                                                    ConnectionStrings["connectionString"].ConnectionString;
+                    conn.Open();
+
+                    string strSel = "select * from communitypost where communityPostCode = @communityPostCode";
+                    SqlCommand cmdSel = new SqlCommand(strSel, conn);
+                    cmdSel.Parameters.AddWithValue("@communityPostCode", postCode);
+                    cmdSel.ExecuteNonQuery();
+                    SqlDataReader reader = cmdSel.ExecuteReader();
+                    reader.Read();
+
+                    if (reader["communityPostPassword"].Equals(this.password.Text))
+                    {
+                        Response.Redirect("/WebContent/Page/postEditPage.aspx?Page=" + communityPage + "&PostCode=" + postCode);
+                    }
+                    else
+                    {
+                        Response.Write("<script>alert('비밀번호가 일치하지 않습니다');location.href='/WebContent/Page/postReadPage.aspx?Page=" + communityPage + "&PostCode=" + postCode + "';</script>");
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Response.Write("<script>alert('" + ex + "');location.href='../Page/indexPage.aspx';</script>");
+                }
+            }
+            else if (mode.Equals("remove"))
+            {
+                try
+                {
+                    SqlConnection conn = new SqlConnection();
+                    conn.ConnectionString = System.Web.Configuration.WebConfigurationManager.
+                                                    ConnectionStrings["connectionString"].ConnectionString;
+                    conn.Open();
+
+                    string strSel = "select * from communitypost where communityPostCode = @communityPostCode";
+                    SqlCommand cmdSel = new SqlCommand(strSel, conn);
+                    cmdSel.Parameters.AddWithValue("@communityPostCode", postCode);
+                    cmdSel.ExecuteNonQuery();
+                    SqlDataReader reader = cmdSel.ExecuteReader();
+                    reader.Read();
+
+                    if (reader["communityPostPassword"].Equals(password))
+                    {
+                        try
+                        {
+                            SqlConnection connRemove = new SqlConnection();
+                            connRemove.ConnectionString = System.Web.Configuration.WebConfigurationManager.
+                                                            ConnectionStrings["connectionString"].ConnectionString;
+                            connRemove.Open();
+                            string strRemove = "delete from communitypost where communityPostCode = @communityPostCode";
+                            SqlCommand cmdRemove = new SqlCommand(strRemove, connRemove);
+                            cmdRemove.Parameters.AddWithValue("@communityPostCode", postCode);
+                            cmdRemove.ExecuteNonQuery();
+                            connRemove.Close();
+                            Response.Write("<script>alert('게시글이 성공적으로 삭제되었습니다');location.href='/WebContent/Page/postListPage.aspx?Page=" + communityPage + "';</script>");
+                        }
+                        catch (Exception ex)
+                        {
+                            Response.Write("<script>alert('" + ex + "');location.href='../Page/indexPage.aspx';</script>");
+                        }
+                    }
+                    else
+                    {
+                        Response.Write("<script>alert('비밀번호가 일치하지 않습니다');location.href='/WebContent/Page/postReadPage.aspx?Page=" + communityPage + "&PostCode=" + postCode + "';</script>");
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Response.Write("<script>alert('" + ex + "');location.href='../Page/indexPage.aspx';</script>");
+                }
+            }
+            else if (mode.Equals("commentRemove")) //댓글 삭제
+            {
+                try
+                {
+                    string commentCode = Request.QueryString["CommentCode"];
+
+                    SqlConnection conn = new SqlConnection();
+                    conn.ConnectionString = System.Web.Configuration.WebConfigurationManager.
+                                                    ConnectionStrings["connectionString"].ConnectionString;
+                    conn.Open();
+
+                    string strSel = "select * from comment where commentCode = @commentCode";
+                    SqlCommand cmdSel = new SqlCommand(strSel, conn);
+                    cmdSel.Parameters.AddWithValue("@commentCode", commentCode);
+                    cmdSel.ExecuteNonQuery();
+                    SqlDataReader reader = cmdSel.ExecuteReader();
+                    reader.Read();
+
+                    if (reader["commentPassword"].Equals(this.password.Text))
+                    {
+                        try
+                        {
+                            SqlConnection connRemove = new SqlConnection();
+                            connRemove.ConnectionString = System.Web.Configuration.WebConfigurationManager.
+                                                            ConnectionStrings["connectionString"].ConnectionString;
+                            connRemove.Open();
+                            string strRemove = "delete from comment where commentCode = @commentCode";
+                            SqlCommand cmdRemove = new SqlCommand(strRemove, connRemove);
+                            cmdRemove.Parameters.AddWithValue("@commentCode", commentCode);
+                            cmdRemove.ExecuteNonQuery();
+                            connRemove.Close();
+                            Response.Write("<script>alert('댓글이 성공적으로 삭제되었습니다');location.href='/WebContent/Page/postReadPage.aspx?Page=" + communityPage + "&PostCode=" + postCode + "';</script>");
+                        }
+                        catch (Exception ex)
+                        {
+                            Response.Write("<script>alert('" + ex + "');location.href='../Page/indexPage.aspx';</script>");
+                        }
+                    }
+                    else
+                    {
+                        Response.Write("<script>alert('비밀번호가 일치하지 않습니다');location.href='/WebContent/Page/postReadPage.aspx?Page=" + communityPage + "&PostCode=" + postCode + "';</script>");
+                    }
+                    conn.Close();
+                }
+                catch (Exception ex)
+                {
+                    Response.Write("<script>alert('" + ex + "');location.href='../Page/indexPage.aspx';</script>");
+                }
+
+            }
+            else
+            {
+                Response.Write("<script>alert('잘못된 접근입니다');location.href='/WebContent/Page/postReadPage.aspx?Page=" + communityPage + "&PostCode=" + postCode + "';</script>");
+            }
+        }
+
+        protected void Button2_Click(object sender, EventArgs e)
+        {
+            string communityPage = Request.QueryString["Page"];
+            string postCode = Request.QueryString["PostCode"];
+            Response.Write("<script>location.href='/WebContent/Page/postReadPage.aspx?Page=" + communityPage + "&PostCode=" + postCode + "';</script>");
+        }
+    }
+}
