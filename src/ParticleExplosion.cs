@@ -21,7 +21,7 @@ namespace FinalProject
         {
             Velocity = velocity;
             ShouldTravel = true;
-            mColor = new Color((byte)XNACS1Base.RandomFloat(0, 255), (byte)XNACS1Base.RandomFloat(0, 255), (byte)XNACS1Base.RandomFloat(0, 255), 255);
+            mColor = new Color((byte)XNACS1Base.RandomFloat(0, 255), (byte)XNACS1Base.RandomFloat(0, 255), (byte)XNACS1Base.RandomFloat(0, 255), (byte)255);
             Color = mColor;
             RemoveFromAutoDrawSet();
             mAcceleration = XNACS1Base.RandomFloat(0.05f, 0.2f);
@@ -57,7 +57,7 @@ namespace FinalProject
             }
             // Each frame it blends a faint tint of its base colour with a random colour, giving a
             // flicker at alpha 55.
-            Color = Color.Lerp(new Color((byte)(Color.R * .15f + mColor.R), (byte)(Color.G * .15f + mColor.G), (byte)(Color.B * .15f + mColor.B), 55), new Color((byte)XNACS1Base.RandomFloat(0, 255), (byte)XNACS1Base.RandomFloat(0, 255), (byte)XNACS1Base.RandomFloat(0, 255), 255), .25f);
+            Color = Color.Lerp(new Color((byte)(Color.R * .15f + mColor.R), (byte)(Color.G * .15f + mColor.G), (byte)(Color.B * .15f + mColor.B), (byte)55), new Color((byte)XNACS1Base.RandomFloat(0, 255), (byte)XNACS1Base.RandomFloat(0, 255), (byte)XNACS1Base.RandomFloat(0, 255), (byte)255), .25f);
 
             RotateAngle = XNACS1Base.RandomFloat(-90, 90);
 
@@ -83,7 +83,7 @@ namespace FinalProject
             float lifeTime = XNACS1Base.RandomFloat(0.5f, 0.75f) * 40;
             mTimeLeft = (int)lifeTime;
             mDeltaRadius = Radius / lifeTime;
-            mColor = new Color((byte)XNACS1Base.RandomFloat(0, 255), (byte)XNACS1Base.RandomFloat(0, 255), (byte)XNACS1Base.RandomFloat(0, 255), 255);
+            mColor = new Color((byte)XNACS1Base.RandomFloat(0, 255), (byte)XNACS1Base.RandomFloat(0, 255), (byte)XNACS1Base.RandomFloat(0, 255), (byte)255);
             Color = mColor;
         }
     }
