@@ -13,8 +13,8 @@ namespace FinalProject
         private Random rand = new Random();
         public Obstacle(Vector2 v, float size, XNACS1PrimitiveSet allObjects) : base(v,size)
         {
-            // The upper bound of 5 must be inclusive for the obstacleB case ever to be chosen.
-            int randomObstacle = XNACS1Base.RandomInt(1, 5);
+            // The upper bound is exclusive, so 6 lets the obstacleB case be chosen.
+            int randomObstacle = XNACS1Base.RandomInt(1, 6);
             switch (randomObstacle)
             {
                 case 1: Texture = "obstacle";

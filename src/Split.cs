@@ -8,7 +8,7 @@ namespace FinalProject
 {
     /// <summary>
     /// Enemy that, when shot, hides itself and releases two SmallSplit enemies; it is gone only
-    /// when all three are out of the draw set.
+    /// once it is hidden and both halves are out of the draw set.
     /// </summary>
     class Split : Enemy
     {
@@ -61,7 +61,7 @@ namespace FinalProject
                 split2.Update(ourHero);
             }
             //if all three enemies are dead, kill off the enemy
-            if (!this.inDrawSet && !split1.inDrawSet && !split2.inDrawSet) 
+            if (!this.Visible && !split1.inDrawSet && !split2.inDrawSet) 
             {
                 this.RemoveFromAutoDrawSet();
                 // Visible is restored so that, if this object is reused, it starts whole.

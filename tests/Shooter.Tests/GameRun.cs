@@ -38,13 +38,31 @@ namespace FinalProject.Tests
                 Game.RunOneFrame();
         }
 
-        /// <summary>Holds the pad state for a few frames, then lets go for a few.</summary>
-        public void Press(PlayerIndex index, Vector2 left = default, params Buttons[] buttons)
+        public static readonly Vector2 Up = new Vector2(0, 1), Down = new Vector2(0, -1), Right = new Vector2(1, 0);
+
+        /// <summary>Holds pad 1's left stick or buttons for a frame, then lets go for a few.</summary>
+        public void Press(Vector2 left, params Buttons[] buttons)
         {
-            Pad(index, left, default, 0, buttons);
+            Pad(PlayerIndex.One, left, default, 0, buttons);
             Frames(1);
-            Pad(index);
+            Pad(PlayerIndex.One);
             Frames(5);
+        }
+
+        public void Press(Buttons button)
+        {
+            Press(default, button);
+        }
+
+        /// <summary>From the main menu into a mode: the stick moves in the menu, A opens or starts.</summary>
+        public void Start(params Vector2[] moves)
+        {
+            foreach (Vector2 move in moves)
+                if (move == default)
+                    Press(Buttons.A);
+                else
+                    Press(move);
+            Press(Buttons.A);
         }
 
         /// <summary>A private field of Project or of one of its screens.</summary>
@@ -53,7 +71,28 @@ namespace FinalProject.Tests
             return owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
+        public static void SetField(object owner, string name, object value)
+        {
+            owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(owner, value);
+        }
+
         public string Screen => Field(Game, "currentScreen").ToString();
+
+        public GameScreen Game1 => (GameScreen)Field(Game, "game");
+        public PvPGameScreen PvP => (PvPGameScreen)Field(Game, "pVpGame");
+        public Hero[] Heroes => Screen.StartsWith("inPvP") ? PvP.GetStats() : Game1.GetStats();
+
+        /// <summary>A free enemy from one of the level generator's pools, put in the draw set at a point.</summary>
+        public Enemy Enemy(string pool, Vector2 at)
+        {
+            Enemy enemy = ((EnemySet)Field(Field(Game1, "lvlGen"), pool)).returnEnemySet().Find(e => !e.inDrawSet);
+            enemy.Center = at;
+            enemy.AddToAutoDrawSet();
+            return enemy;
+        }
+
+        /// <summary>The HUD line of a hero.</summary>
+        public static string Hud(Hero hero) => ((XNACS1Lib.XNACS1Rectangle)Field(hero, "infoBar")).Label;
 
         public void Dispose()
         {
