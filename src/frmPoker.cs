@@ -632,20 +632,20 @@ namespace FinalProject
 				}
 				
 			} while ((picks[0] == picks[1] | picks[0] == picks[2] | picks[0] == picks[3] | picks[0] == picks[4] | picks[0] == picks[5] | picks[0] == picks[6] | picks[0] == picks[7] | picks[0] == picks[8] | picks[0] == picks[9] | picks[1] == picks[2] | picks[1] == picks[3] | picks[1] == picks[4] | picks[1] == picks[5] | picks[1] == picks[6] | picks[1] == picks[7] | picks[1] == picks[8] | picks[1] == picks[9] | picks[2] == picks[3] | picks[2] == picks[4] | picks[2] == picks[5] | picks[2] == picks[6] | picks[2] == picks[7] | picks[2] == picks[8] | picks[2] == picks[9] | picks[3] == picks[4] | picks[3] == picks[5] | picks[3] == picks[6] | picks[3] == picks[7] | picks[3] == picks[8] | picks[3] == picks[9] | picks[4] == picks[5] | picks[4] == picks[6] | picks[4] == picks[7] | picks[4] == picks[8] | picks[4] == picks[9] | picks[5] == picks[6] | picks[5] == picks[7] | picks[5] == picks[8] | picks[5] == picks[9] | picks[6] == picks[7] | picks[6] == picks[8] | picks[6] == picks[9] | picks[7] == picks[8] | picks[7] == picks[9] | picks[8] == picks[9]));
-			// Loads each card image from images\<deck index>.gif under the startup folder, for
-			// example images\27.gif for Clubs, Two. Image.FromFile throws if the file is absent or
+			// Loads each card image from images/<deck index>.gif under the startup folder, for
+			// example images/27.gif for Clubs, Two. Image.FromFile throws if the file is absent or
 			// unreadable, and the click handler then stops before any rank or score is shown.
 			// Slots 0–4 fill the dealer's row and 5–9 the player's row.
-			pbxDealerCard1.Image = System.Drawing.Image.FromFile(System.Windows.Forms.Application.StartupPath + "\\images\\" + Microsoft.VisualBasic.CompilerServices.Conversions.ToString(picks[0]) + ".gif");
-			pbxDealerCard2.Image = System.Drawing.Image.FromFile(System.Windows.Forms.Application.StartupPath + "\\images\\" + Microsoft.VisualBasic.CompilerServices.Conversions.ToString(picks[1]) + ".gif");
-			pbxDealerCard3.Image = System.Drawing.Image.FromFile(System.Windows.Forms.Application.StartupPath + "\\images\\" + Microsoft.VisualBasic.CompilerServices.Conversions.ToString(picks[2]) + ".gif");
-			pbxDealerCard4.Image = System.Drawing.Image.FromFile(System.Windows.Forms.Application.StartupPath + "\\images\\" + Microsoft.VisualBasic.CompilerServices.Conversions.ToString(picks[3]) + ".gif");
-			pbxDealerCard5.Image = System.Drawing.Image.FromFile(System.Windows.Forms.Application.StartupPath + "\\images\\" + Microsoft.VisualBasic.CompilerServices.Conversions.ToString(picks[4]) + ".gif");
-			pbxPlayerCard1.Image = System.Drawing.Image.FromFile(System.Windows.Forms.Application.StartupPath + "\\images\\" + Microsoft.VisualBasic.CompilerServices.Conversions.ToString(picks[5]) + ".gif");
-			pbxPlayerCard2.Image = System.Drawing.Image.FromFile(System.Windows.Forms.Application.StartupPath + "\\images\\" + Microsoft.VisualBasic.CompilerServices.Conversions.ToString(picks[6]) + ".gif");
-			pbxPlayerCard3.Image = System.Drawing.Image.FromFile(System.Windows.Forms.Application.StartupPath + "\\images\\" + Microsoft.VisualBasic.CompilerServices.Conversions.ToString(picks[7]) + ".gif");
-			pbxPlayerCard4.Image = System.Drawing.Image.FromFile(System.Windows.Forms.Application.StartupPath + "\\images\\" + Microsoft.VisualBasic.CompilerServices.Conversions.ToString(picks[8]) + ".gif");
-			pbxPlayerCard5.Image = System.Drawing.Image.FromFile(System.Windows.Forms.Application.StartupPath + "\\images\\" + Microsoft.VisualBasic.CompilerServices.Conversions.ToString(picks[9]) + ".gif");
+			pbxDealerCard1.Image = System.Drawing.Image.FromFile(System.Windows.Forms.Application.StartupPath + "/images/" + Microsoft.VisualBasic.CompilerServices.Conversions.ToString(picks[0]) + ".gif");
+			pbxDealerCard2.Image = System.Drawing.Image.FromFile(System.Windows.Forms.Application.StartupPath + "/images/" + Microsoft.VisualBasic.CompilerServices.Conversions.ToString(picks[1]) + ".gif");
+			pbxDealerCard3.Image = System.Drawing.Image.FromFile(System.Windows.Forms.Application.StartupPath + "/images/" + Microsoft.VisualBasic.CompilerServices.Conversions.ToString(picks[2]) + ".gif");
+			pbxDealerCard4.Image = System.Drawing.Image.FromFile(System.Windows.Forms.Application.StartupPath + "/images/" + Microsoft.VisualBasic.CompilerServices.Conversions.ToString(picks[3]) + ".gif");
+			pbxDealerCard5.Image = System.Drawing.Image.FromFile(System.Windows.Forms.Application.StartupPath + "/images/" + Microsoft.VisualBasic.CompilerServices.Conversions.ToString(picks[4]) + ".gif");
+			pbxPlayerCard1.Image = System.Drawing.Image.FromFile(System.Windows.Forms.Application.StartupPath + "/images/" + Microsoft.VisualBasic.CompilerServices.Conversions.ToString(picks[5]) + ".gif");
+			pbxPlayerCard2.Image = System.Drawing.Image.FromFile(System.Windows.Forms.Application.StartupPath + "/images/" + Microsoft.VisualBasic.CompilerServices.Conversions.ToString(picks[6]) + ".gif");
+			pbxPlayerCard3.Image = System.Drawing.Image.FromFile(System.Windows.Forms.Application.StartupPath + "/images/" + Microsoft.VisualBasic.CompilerServices.Conversions.ToString(picks[7]) + ".gif");
+			pbxPlayerCard4.Image = System.Drawing.Image.FromFile(System.Windows.Forms.Application.StartupPath + "/images/" + Microsoft.VisualBasic.CompilerServices.Conversions.ToString(picks[8]) + ".gif");
+			pbxPlayerCard5.Image = System.Drawing.Image.FromFile(System.Windows.Forms.Application.StartupPath + "/images/" + Microsoft.VisualBasic.CompilerServices.Conversions.ToString(picks[9]) + ".gif");
 			// The rank tests run from highest to lowest, and the first match wins. The order
 			// matters below flush: a four-of-a-kind also satisfies the three-of-a-kind, two-pair
 			// and one-pair tests, and a full house satisfies the three-of-a-kind and two-pair
