@@ -33,7 +33,7 @@ namespace FinalProject.Authentication
             //세션만료 등의 요인으로 전송되어있는 코드가 없다면
             if(Session["userMailVerification"] == null)
             {
-                Response.Write("<script>alert('세션이 만료되었거나 인증 요청을 하지 않았습니다.');location.href='registerIndex.aspx';</script>");
+                Response.Write("<script>alert('세션이 만료되었거나 인증 요청을 하지 않았습니다.');location.href='Register.aspx';</script>");
                 success = false;
             }
             //기본 전송 코드, 입력된 코드 비교
@@ -123,7 +123,10 @@ namespace FinalProject.Authentication
             smtpClient.Port = 587;
             smtpClient.EnableSsl = true;
             smtpClient.UseDefaultCredentials = false;
-            smtpClient.DeliveryMethod = SmtpDeliveryMethod.Network;
+            //web.config의 메일 설정(전송 방식, 픽업 폴더)을 따름
+            System.Net.Configuration.SmtpSection mailSettings = (System.Net.Configuration.SmtpSection)WebConfigurationManager.GetSection("system.net/mailSettings/smtp");
+            smtpClient.DeliveryMethod = mailSettings.DeliveryMethod;
+            smtpClient.PickupDirectoryLocation = mailSettings.SpecifiedPickupDirectory.PickupDirectoryLocation;
             //구글 이메일 인증 프로토콜
             smtpClient.Credentials = new System.Net.NetworkCredential("verify@community.example", "YOUR_SMTP_PASSWORD");
             //전송!

@@ -185,7 +185,7 @@ namespace FinalProject.Page
                     commentRemoveBtn.Text = "X";
                     commentRemoveBtn.CssClass = "btn btn-danger";
                     commentRemoveBtn.Style.Add("float", "right");
-                    commentRemoveBtn.PostBackUrl = "~/WebContent/erPass/erPass.aspx?Page=" + queryPage + "&PostCode=" + queryPostCode + "&CommentCode=" + sqlDataReader["commentCode"] + "&Mode=commentRemove";
+                    commentRemoveBtn.PostBackUrl = "~/WebContent/editPass/editPass.aspx?Page=" + queryPage + "&PostCode=" + queryPostCode + "&CommentCode=" + sqlDataReader["commentCode"] + "&Mode=commentRemove";
 
                     div.Controls.Add(labelUser);
                     div.Controls.Add(labelComment);
@@ -351,11 +351,11 @@ namespace FinalProject.Page
 
                 if (e.CommandArgument.Equals("edit"))
                 {
-                    Response.Redirect("/WebContent/erPass/erPass.aspx?Page=" + queryPage + "&PostCode=" + queryPostCode + "&Mode=edit");
+                    Response.Redirect("/WebContent/editPass/editPass.aspx?Page=" + queryPage + "&PostCode=" + queryPostCode + "&Mode=edit");
                 }
                 else if(e.CommandArgument.Equals("remove"))
                 {
-                    Response.Redirect("/WebContent/erPass/erPass.aspx?Page=" + queryPage + "&PostCode=" + queryPostCode + "&Mode=remove");
+                    Response.Redirect("/WebContent/editPass/editPass.aspx?Page=" + queryPage + "&PostCode=" + queryPostCode + "&Mode=remove");
                 }
             }
         }

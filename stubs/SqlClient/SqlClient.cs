@@ -1,0 +1,117 @@
+// Stand-in for SQL Server's System.Data.SqlClient, written from the community board's calls in
+// src/ only: no SQL Server can be had here, so the same classes hand the given SQL on to SQLite
+// through Mono.Data.Sqlite. Compiled into the web project, where it is found before System.Data's
+// types (warning CS0436). A reader holds all its rows once the query has run, so no statement stays
+// open on the database while another connection writes.
+using System.Collections.Generic;
+using Mono.Data.Sqlite;
+
+namespace System.Data.SqlClient
+{
+    public class SqlConnection
+    {
+        internal SqliteConnection Connection;
+
+        public string ConnectionString { get; set; }
+
+        public void Open()
+        {
+            Connection = new SqliteConnection(ConnectionString);
+            Connection.Open();
+        }
+
+        public void Close()
+        {
+            Connection?.Close();
+        }
+    }
+
+    public class SqlCommand
+    {
+        readonly SqliteCommand command;
+
+        public SqlCommand(string cmdText, SqlConnection connection)
+        {
+            command = new SqliteCommand(cmdText, connection.Connection);
+            Parameters = new SqlParameterCollection(command.Parameters);
+        }
+
+        public SqlParameterCollection Parameters { get; }
+
+        public CommandType CommandType
+        {
+            get { return command.CommandType; }
+            set { command.CommandType = value; }
+        }
+
+        /// <summary>The number of rows changed.</summary>
+        public int ExecuteNonQuery()
+        {
+            return command.ExecuteNonQuery();
+        }
+
+        public SqlDataReader ExecuteReader()
+        {
+            using (SqliteDataReader reader = command.ExecuteReader())
+                return new SqlDataReader(reader);
+        }
+    }
+
+    public class SqlParameterCollection
+    {
+        readonly SqliteParameterCollection parameters;
+
+        internal SqlParameterCollection(SqliteParameterCollection parameters)
+        {
+            this.parameters = parameters;
+        }
+
+        /// <summary>Bound by name, so the order they are added in does not matter; null binds as NULL.</summary>
+        public SqliteParameter AddWithValue(string parameterName, object value)
+        {
+            return parameters.AddWithValue(parameterName, value);
+        }
+    }
+
+    public class SqlDataReader
+    {
+        readonly List<object[]> rows = new List<object[]>();
+        readonly Dictionary<string, int> columns = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
+        int current = -1;
+
+        internal SqlDataReader(SqliteDataReader reader)
+        {
+            for (int i = reader.FieldCount - 1; i >= 0; i--)
+                columns[reader.GetName(i)] = i;
+            while (reader.Read())
+            {
+                object[] row = new object[reader.FieldCount];
+                reader.GetValues(row);
+                rows.Add(row);
+            }
+        }
+
+        public bool HasRows { get { return rows.Count > 0; } }
+
+        public bool Read()
+        {
+            return ++current < rows.Count;
+        }
+
+        /// <summary>The named column of the current row; there is none before the first Read or after the last.</summary>
+        public object this[string name]
+        {
+            get
+            {
+                if (current < 0 || current >= rows.Count)
+                    throw new InvalidOperationException("Invalid attempt to read when no data is present.");
+                return rows[current][columns[name]];
+            }
+        }
+
+        public void Close()
+        {
+            current = rows.Count;
+        }
+    }
+}

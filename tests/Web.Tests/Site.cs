@@ -1,0 +1,164 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Net.Sockets;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace FinalProject.Tests
+{
+    /// <summary>The web application, started with Web/serve on a free port for the tests and stopped after them.</summary>
+    public sealed class Site : IDisposable
+    {
+        public static readonly string Root = FindRoot();
+        public readonly string Address;
+        readonly int port;
+
+        public Site()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            Address = "http://127.0.0.1:" + port;
+            Serve("start");
+            using (Browser browser = new Browser(this))
+            {
+                // The first request compiles the pages, which takes a while.
+                for (int i = 0; ; i++)
+                {
+                    try
+                    {
+                        if (browser.Get("/WebContent/Page/indexPage.aspx").Contains("indexContent"))
+                            break;
+                    }
+                    catch (HttpRequestException) when (i < 120)
+                    {
+                    }
+                    Thread.Sleep(500);
+                }
+            }
+        }
+
+        static string FindRoot()
+        {
+            string dir = AppContext.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "FinalProject.slnx")))
+                dir = Path.GetDirectoryName(dir);
+            return dir;
+        }
+
+        void Serve(string command)
+        {
+            using (Process serve = Process.Start("bash", new[] { Path.Combine(Root, "Web", "serve"), command, port.ToString() }))
+                serve.WaitForExit();
+        }
+
+        public void Dispose()
+        {
+            Serve("stop");
+        }
+    }
+
+    [CollectionDefinition("site")]
+    public class SiteCollection : ICollectionFixture<Site>
+    {
+    }
+
+    /// <summary>One visitor: cookies, redirects followed, and Web Forms postbacks.</summary>
+    public sealed class Browser : IDisposable
+    {
+        readonly HttpClient client;
+        readonly Site site;
+        public string Url;
+        public string Html;
+
+        public Browser(Site site)
+        {
+            this.site = site;
+            SocketsHttpHandler handler = new SocketsHttpHandler
+            {
+                CookieContainer = new CookieContainer(),
+                // The site writes Korean query values into Location unescaped, as UTF-8.
+                ResponseHeaderEncodingSelector = (name, request) => Encoding.UTF8
+            };
+            client = new HttpClient(handler) { Timeout = TimeSpan.FromMinutes(2) };
+        }
+
+        /// <summary>A path on the site, with the query values escaped.</summary>
+        public static string Path(string path, params (string Name, object Value)[] query)
+        {
+            return path + (query.Length == 0 ? "" : "?" + string.Join("&", query.Select(q => q.Name + "=" + Uri.EscapeDataString(q.Value.ToString()))));
+        }
+
+        public string Get(string path)
+        {
+            return Load(client.GetAsync(site.Address + path).Result);
+        }
+
+        /// <summary>Posts the current page's form back as the named button would, with the fields given by control ID.</summary>
+        public string Click(string button, params (string Id, string Value)[] fields)
+        {
+            Dictionary<string, string> form = new Dictionary<string, string>();
+            foreach (Match input in Regex.Matches(Html, "<input[^>]*type=\"hidden\"[^>]*>"))
+                form[Attribute(input.Value, "name")] = WebUtility.HtmlDecode(Attribute(input.Value, "value"));
+            form[Name(button)] = "x";
+            foreach ((string id, string value) in fields)
+                form[Name(id)] = value;
+            return Load(client.PostAsync(Url, new FormUrlEncodedContent(form)).Result);
+        }
+
+        /// <summary>The form name of a control from its ID, as the page renders it.</summary>
+        string Name(string id)
+        {
+            Match named = Regex.Match(Html, "name=\"([^\"]*\\$" + Regex.Escape(id) + ")\"");
+            Assert.True(named.Success, "no control " + id + " on " + Url);
+            return named.Groups[1].Value;
+        }
+
+        static string Attribute(string tag, string name)
+        {
+            return Regex.Match(tag, name + "=\"([^\"]*)\"").Groups[1].Value;
+        }
+
+        string Load(HttpResponseMessage response)
+        {
+            Url = response.RequestMessage.RequestUri.ToString();
+            Html = response.Content.ReadAsStringAsync().Result;
+            Assert.True(response.IsSuccessStatusCode, (int)response.StatusCode + " " + Url + "\n" + Html);
+            return Html;
+        }
+
+        /// <summary>The text of the element whose ID ends in the control's ID.</summary>
+        public string Text(string id)
+        {
+            Match element = Regex.Match(Html, "id=\"[^\"]*_" + Regex.Escape(id) + "\"[^>]*>([^<]*)<");
+            Assert.True(element.Success, "no element " + id + " on " + Url);
+            return WebUtility.HtmlDecode(element.Groups[1].Value);
+        }
+
+        /// <summary>The value of the input whose ID ends in the control's ID.</summary>
+        public string Value(string id)
+        {
+            Match input = Regex.Match(Html, "<input[^>]*id=\"[^\"]*_" + Regex.Escape(id) + "\"[^>]*>");
+            Assert.True(input.Success, "no input " + id + " on " + Url);
+            return WebUtility.HtmlDecode(Attribute(input.Value, "value"));
+        }
+
+        /// <summary>The alerts that the page's scripts show.</summary>
+        public IEnumerable<string> Alerts => Regex.Matches(Html, @"alert\('([^']*)'\)").Select(m => m.Groups[1].Value);
+
+        public void Dispose()
+        {
+            client.Dispose();
+        }
+    }
+}
