@@ -4,6 +4,10 @@ using System.IO;
 using System.Web;
 using System.Web.Configuration;
 using System.Web.Hosting;
+using System.Web.Http;
+using System.Web.Mvc;
+using System.Web.Routing;
+using FinalProject.Models;
 
 namespace FinalProject
 {
@@ -17,6 +21,12 @@ namespace FinalProject
             conn.Open();
             new SqlCommand(File.ReadAllText(HostingEnvironment.MapPath("~/App_Data/board.sql")), conn).ExecuteNonQuery();
             conn.Close();
+            // Likewise the marketplace's tables, in its own database.
+            new ProjectDataBaseEntities1().Database.ExecuteSqlCommand(File.ReadAllText(HostingEnvironment.MapPath("~/App_Data/market.sql")));
+
+            // The marketplace: /{controller}/{action}/{id}, Home/Index by default, and the Web API routes.
+            RouteTable.Routes.MapRoute("Default", "{controller}/{action}/{id}", new { controller = "Home", action = "Index", id = UrlParameter.Optional });
+            WebApiConfig.Register(GlobalConfiguration.Configuration);
         }
     }
 }

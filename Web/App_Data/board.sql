@@ -1,6 +1,5 @@
 -- The community board's tables (SQLite), run at every start: each is created only if absent.
 -- Columns read as int are declared INT, which Mono.Data.Sqlite returns as Int32.
-PRAGMA journal_mode=WAL;
 CREATE TABLE IF NOT EXISTS [user] (userID TEXT PRIMARY KEY, userPW TEXT NOT NULL, userName TEXT, userGender TEXT, userEmail TEXT);
 CREATE TABLE IF NOT EXISTS communitylist (communityCode INT PRIMARY KEY, communityName TEXT NOT NULL UNIQUE, communityDes TEXT);
 CREATE TABLE IF NOT EXISTS communitypost (communityPostCode INTEGER PRIMARY KEY AUTOINCREMENT, communityPostName TEXT,

@@ -61,7 +61,7 @@ namespace FinalProject.Controllers
                 var File = Request.Files[i - 1];
                 string[] data = File.FileName.Split('.');
                 ad.Url = id + "_" + i + "." + data[data.Length - 1];
-                File.SaveAs(Server.MapPath(@"~\Images\" + ad.Url));
+                File.SaveAs(Server.MapPath("~/Images/" + ad.Url));
             }
             ad.UserName = name;
             rpo.SaveAdd(ad);

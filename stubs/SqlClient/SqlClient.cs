@@ -1,22 +1,24 @@
 // Stand-in for SQL Server's System.Data.SqlClient, written from the community board's calls in
 // src/ only: no SQL Server can be had here, so the same classes hand the given SQL on to SQLite
-// through Mono.Data.Sqlite. Compiled into the web project, where it is found before System.Data's
-// types (warning CS0436). A reader holds all its rows once the query has run, so no statement stays
-// open on the database while another connection writes.
+// through System.Data.SQLite, the engine that the marketplace's Entity Framework provider uses in
+// the same process (a second SQLite library beside it, such as Mono.Data.Sqlite's, would clash with
+// it). Compiled into the web project, where it is found before System.Data's types (warning
+// CS0436). A reader holds all its rows once the query has run, so no statement stays open on the
+// database while another connection writes.
 using System.Collections.Generic;
-using Mono.Data.Sqlite;
+using System.Data.SQLite;
 
 namespace System.Data.SqlClient
 {
     public class SqlConnection
     {
-        internal SqliteConnection Connection;
+        internal SQLiteConnection Connection;
 
         public string ConnectionString { get; set; }
 
         public void Open()
         {
-            Connection = new SqliteConnection(ConnectionString);
+            Connection = new SQLiteConnection(ConnectionString);
             Connection.Open();
         }
 
@@ -28,11 +30,11 @@ namespace System.Data.SqlClient
 
     public class SqlCommand
     {
-        readonly SqliteCommand command;
+        readonly SQLiteCommand command;
 
         public SqlCommand(string cmdText, SqlConnection connection)
         {
-            command = new SqliteCommand(cmdText, connection.Connection);
+            command = new SQLiteCommand(cmdText, connection.Connection);
             Parameters = new SqlParameterCollection(command.Parameters);
         }
 
@@ -52,22 +54,22 @@ namespace System.Data.SqlClient
 
         public SqlDataReader ExecuteReader()
         {
-            using (SqliteDataReader reader = command.ExecuteReader())
+            using (SQLiteDataReader reader = command.ExecuteReader())
                 return new SqlDataReader(reader);
         }
     }
 
     public class SqlParameterCollection
     {
-        readonly SqliteParameterCollection parameters;
+        readonly SQLiteParameterCollection parameters;
 
-        internal SqlParameterCollection(SqliteParameterCollection parameters)
+        internal SqlParameterCollection(SQLiteParameterCollection parameters)
         {
             this.parameters = parameters;
         }
 
         /// <summary>Bound by name, so the order they are added in does not matter; null binds as NULL.</summary>
-        public SqliteParameter AddWithValue(string parameterName, object value)
+        public SQLiteParameter AddWithValue(string parameterName, object value)
         {
             return parameters.AddWithValue(parameterName, value);
         }
@@ -79,7 +81,7 @@ namespace System.Data.SqlClient
         readonly Dictionary<string, int> columns = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
         int current = -1;
 
-        internal SqlDataReader(SqliteDataReader reader)
+        internal SqlDataReader(SQLiteDataReader reader)
         {
             for (int i = reader.FieldCount - 1; i >= 0; i--)
                 columns[reader.GetName(i)] = i;

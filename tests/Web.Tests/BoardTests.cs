@@ -74,7 +74,8 @@ namespace FinalProject.Tests
             using (Browser b = new Browser(site))
             {
                 string id = Register(b, true);
-                Assert.EndsWith("/WebContent/Page/indexPage.aspx", b.Url);
+                // The board's home page, where a login without ReturnUrl lands.
+                Assert.Contains("indexContent", b.Html);
                 Assert.Contains(id, b.Html);
                 b.Click("logout");
                 Assert.Contains("성공적으로 로그아웃 하였습니다", b.Alerts);

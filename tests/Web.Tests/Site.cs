@@ -30,21 +30,29 @@ namespace FinalProject.Tests
             probe.Stop();
             Address = "http://127.0.0.1:" + port;
             Serve("start");
-            using (Browser browser = new Browser(this))
+            try
             {
-                // The first request compiles the pages, which takes a while.
-                for (int i = 0; ; i++)
+                using (Browser browser = new Browser(this))
                 {
-                    try
+                    // The first request compiles the pages, which takes a while.
+                    for (int i = 0; ; i++)
                     {
-                        if (browser.Get("/WebContent/Page/indexPage.aspx").Contains("indexContent"))
-                            break;
+                        try
+                        {
+                            if (browser.Get("/WebContent/Page/indexPage.aspx").Contains("indexContent"))
+                                break;
+                        }
+                        catch (HttpRequestException) when (i < 120)
+                        {
+                        }
+                        Thread.Sleep(500);
                     }
-                    catch (HttpRequestException) when (i < 120)
-                    {
-                    }
-                    Thread.Sleep(500);
                 }
+            }
+            catch
+            {
+                Serve("stop");
+                throw;
             }
         }
 
@@ -102,6 +110,24 @@ namespace FinalProject.Tests
         public string Get(string path)
         {
             return Load(client.GetAsync(site.Address + path).Result);
+        }
+
+        /// <summary>Posts a form to a path: plain, or multipart when files (field name, file name, bytes) come with it.</summary>
+        public string Post(string path, (string Name, string Value)[] fields, params (string Name, string FileName, byte[] Bytes)[] files)
+        {
+            HttpContent content;
+            if (files.Length == 0)
+                content = new FormUrlEncodedContent(fields.Select(f => new KeyValuePair<string, string>(f.Name, f.Value)));
+            else
+            {
+                MultipartFormDataContent multipart = new MultipartFormDataContent();
+                foreach ((string name, string value) in fields)
+                    multipart.Add(new StringContent(value), name);
+                foreach ((string name, string fileName, byte[] bytes) in files)
+                    multipart.Add(new ByteArrayContent(bytes), name, fileName);
+                content = multipart;
+            }
+            return Load(client.PostAsync(site.Address + path, content).Result);
         }
 
         /// <summary>Posts the current page's form back as the named button would, with the fields given by control ID.</summary>

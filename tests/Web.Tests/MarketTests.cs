@@ -1,0 +1,130 @@
+using System;
+using System.IO;
+using System.Net;
+using Xunit;
+
+namespace FinalProject.Tests
+{
+    /// <summary>The MVC marketplace, driven over HTTP as a browser would.</summary>
+    [Collection("site")]
+    public class MarketTests
+    {
+        static readonly byte[] Picture = { 0xFF, 0xD8, 0xFF, 0xE0, 1, 2, 3, 4 };
+        readonly Site site;
+
+        public MarketTests(Site site)
+        {
+            this.site = site;
+        }
+
+        /// <summary>Signs a new user up and logs in.</summary>
+        static string SignUpAndLogIn(Browser b)
+        {
+            string name = "m" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            b.Post("/Home/SignUp", new[] { ("UserName", name), ("Password", "pw"), ("FirstName", "Kim"), ("LastName", "Lee"),
+                ("MobileNo", "010"), ("BirthDay", "2000-01-01"), ("Gender", "F"), ("Status", "user") });
+            Assert.EndsWith("/Home/LogIn", b.Url);
+            b.Post("/Home/LogIn", new[] { ("UserName", name), ("Password", "pw") });
+            Assert.EndsWith("/User", b.Url);
+            return name;
+        }
+
+        static void PostAd(Browser b, string user, string category, string title)
+        {
+            b.Get("/User/PostAdd");
+            b.Post("/User/SaveAdd", new[] { ("UserName", user), ("Ctagory", category), ("Title", title), ("Discription", "Almost new"),
+                ("price", "120"), ("Negotiable", "Yes"), ("Name", "Kim"), ("Email", "kim@example.org"), ("MobileNo", "010") },
+                ("picture", "bike.jpg", Picture));
+            Assert.Contains("Your ad is posted.", b.Html);
+        }
+
+        [Fact]
+        public void SignUpLogInPostAnAdFindItDeleteItAndLogOut()
+        {
+            using (Browser b = new Browser(site))
+            {
+                string user = SignUpAndLogIn(b), category = "Bikes " + user, title = "Red bike " + user;
+                PostAd(b, user, category, title);
+                string list = b.Get("/User/Adds");
+                Assert.Contains(title, list);
+                string image = System.Text.RegularExpressions.Regex.Match(list, "<img src=\"(/Images/[^\"]+)\" alt=\"" + title).Groups[1].Value;
+                Assert.Equal(Picture, File.ReadAllBytes(Path.Combine(Site.Root, "Web", image.TrimStart('/'))));
+                Assert.Contains(title, b.Get(Browser.Path("/User/Catagory", ("data", category))));
+                Assert.Contains(title, b.Get(Browser.Path("/User/Search", ("Ctagory", category), ("Title", title))));
+                Assert.DoesNotContain(title, b.Get(Browser.Path("/User/Search", ("Ctagory", category), ("Title", "Red"))));
+                b.Get("/User/Account");
+                string id = System.Text.RegularExpressions.Regex.Match(b.Html, title + "[^<]*<a href=\"/User/delete/(\\d+)\"").Groups[1].Value;
+                b.Get("/User/delete/" + id);
+                Assert.EndsWith("/User/Account", b.Url);
+                Assert.DoesNotContain(title, b.Html);
+                b.Get("/User/LogOut");
+                Assert.Contains("<title>Marketplace</title>", b.Html);
+                b.Get("/User/Account");
+                Assert.EndsWith("/Home/LogIn", b.Url);
+            }
+        }
+
+        [Fact]
+        public void LogInRefusesAWrongPasswordAndSignUpATakenName()
+        {
+            using (Browser b = new Browser(site))
+            {
+                string user = SignUpAndLogIn(b);
+                b.Get("/User/LogOut");
+                b.Post("/Home/LogIn", new[] { ("UserName", user), ("Password", "wrong") });
+                Assert.Contains("Wrong user name or password.", b.Html);
+                b.Get("/User/PostAdd");
+                Assert.EndsWith("/Home/LogIn", b.Url);
+                b.Post("/Home/SignUp", new[] { ("UserName", user), ("Password", "pw"), ("FirstName", "A"), ("LastName", "B"),
+                    ("MobileNo", "1"), ("BirthDay", "1"), ("Gender", "M"), ("Status", "user") });
+                Assert.Contains("Choose a user name that is not taken.", b.Html);
+                b.Post("/Home/SignUp", new[] { ("UserName", "new" + user), ("Password", "pw") });
+                Assert.Contains("The FirstName field is required.", b.Html);
+            }
+        }
+
+        [Fact]
+        public void AdminListsDeletesAdsAndUsersAndAddsACategoryWithItsImage()
+        {
+            using (Browser seller = new Browser(site), admin = new Browser(site))
+            {
+                string user = SignUpAndLogIn(seller), title = "Old lamp " + user;
+                PostAd(seller, user, "Lamps", title);
+                PostAd(seller, user, "Lamps", title + " 2");
+                SignUpAndLogIn(admin);
+                admin.Get("/Admin");
+                Assert.Contains(title + " (" + user + ")", admin.Html);
+                string id = System.Text.RegularExpressions.Regex.Match(admin.Html, title + " \\(" + user + "\\) <a href=\"/Admin/deleteAdd/(\\d+)\"").Groups[1].Value;
+                admin.Get("/Admin/deleteAdd/" + id);
+                Assert.DoesNotContain(title + " (", admin.Html);
+                Assert.Contains(title + " 2 (", admin.Html);
+                admin.Get("/Admin/admin");
+                Assert.Contains(user + " (Kim Lee)", admin.Html);
+                admin.Get(Browser.Path("/Admin/deleteUser", ("uname", user)));
+                Assert.DoesNotContain(user, admin.Html);
+                Assert.DoesNotContain(title, admin.Get("/Admin"));
+                string category = "Garden" + user;
+                admin.Get("/Admin/AddCatagory");
+                admin.Post("/Admin/SaveCatagory", new[] { ("Name", category) }, ("image", "garden.jpg", Picture));
+                Assert.EndsWith("/Admin/admin", admin.Url);
+                Assert.Equal(Picture, File.ReadAllBytes(Path.Combine(Site.Root, "Web", "Images", category + "-.jpg")));
+                Assert.Contains("<option value=\"" + category + "\">" + category + "</option>", admin.Get("/User/PostAdd"));
+                admin.Get("/Admin/LogOut");
+                Assert.Contains("<title>Marketplace</title>", admin.Html);
+            }
+        }
+
+        [Fact]
+        public void AboutContactFormAndLoginPagesRender()
+        {
+            using (Browser b = new Browser(site))
+            {
+                Assert.Contains("<h2>About</h2>", b.Get("/About/About"));
+                Assert.Contains("<h2>Contact</h2>", b.Get("/Contact/Contact"));
+                Assert.Contains("<h2>Form</h2>", b.Get("/Form/Form"));
+                Assert.Contains("<h2>Login</h2>", b.Get("/Login/Login"));
+                Assert.Contains("<h2>About</h2>", b.Get("/User/About"));
+            }
+        }
+    }
+}
