@@ -24,7 +24,9 @@ namespace FinalProject
             // Likewise the marketplace's tables, in its own database.
             new ProjectDataBaseEntities1().Database.ExecuteSqlCommand(File.ReadAllText(HostingEnvironment.MapPath("~/App_Data/market.sql")));
 
-            // The marketplace: /{controller}/{action}/{id}, Home/Index by default, and the Web API routes.
+            // The marketplace: /{controller}/{action}/{id}, Home/Index by default, and the Web API routes;
+            // the .axd handlers (the board's postback scripts) stay outside them.
+            RouteTable.Routes.IgnoreRoute("{resource}.axd/{*pathInfo}");
             RouteTable.Routes.MapRoute("Default", "{controller}/{action}/{id}", new { controller = "Home", action = "Index", id = UrlParameter.Optional });
             WebApiConfig.Register(GlobalConfiguration.Configuration);
         }

@@ -15,7 +15,7 @@ namespace XNACS1Lib
     public class XNACS1Base : Game
     {
         /// <summary>The code counts 41 frames to a second, so the game runs 40 updates a second.</summary>
-        public const int UpdatesPerSecond = 40;
+        const int UpdatesPerSecond = 40;
 
         public static XNACS1World World { get; private set; } = new XNACS1World();
         public static XNACS1GamePad GamePad { get; private set; } = new XNACS1GamePad();

@@ -103,6 +103,19 @@ namespace FinalProject.Tests
             }
         }
 
+        /// <summary>Shows the pickup at once, makes it the weapon or power-up given, whatever it rolled, and walks hero 1 onto it.</summary>
+        static WeaponGenerator Collect(GameRun run, bool weapon, string kind, int value)
+        {
+            WeaponGenerator pickup = (WeaponGenerator)GameRun.Field(run.Game1, "generateWeapons");
+            GameRun.SetField(pickup, "timerToSpawn", 0);
+            run.Frames(1);
+            GameRun.SetField(pickup, "giveWeapon", weapon);
+            GameRun.SetField(pickup, kind, value);
+            run.Heroes[0].Center = pickup.Center;
+            run.Frames(1);
+            return pickup;
+        }
+
         [Fact]
         public void WeaponPickupOfAnotherThemeShiftsTheTheme()
         {
@@ -110,14 +123,8 @@ namespace FinalProject.Tests
             {
                 run.Start();
                 Hero hero = run.Heroes[0];
-                WeaponGenerator pickup = (WeaponGenerator)GameRun.Field(run.Game1, "generateWeapons");
-                GameRun.SetField(pickup, "timerToSpawn", 0);
-                run.Frames(1);
-                // Whatever it rolled, this pickup is the shotgun, of the Fantasy theme.
-                GameRun.SetField(pickup, "giveWeapon", true);
-                GameRun.SetField(pickup, "weaponType", 3);
-                hero.Center = pickup.Center;
-                run.Frames(1);
+                // The shotgun, of the Fantasy theme.
+                WeaponGenerator pickup = Collect(run, true, "weaponType", 3);
                 Assert.IsType<ShotgunWeapon>(hero.GetWeapon());
                 Assert.False(pickup.IsInAutoDrawSet());
                 Assert.True(XNACS1Base.World.Paused);
@@ -138,13 +145,7 @@ namespace FinalProject.Tests
             {
                 run.Start();
                 Hero hero = run.Heroes[0];
-                WeaponGenerator pickup = (WeaponGenerator)GameRun.Field(run.Game1, "generateWeapons");
-                GameRun.SetField(pickup, "timerToSpawn", 0);
-                run.Frames(1);
-                GameRun.SetField(pickup, "giveWeapon", false);
-                GameRun.SetField(pickup, "powerUp", 3);
-                hero.Center = pickup.Center;
-                run.Frames(1);
+                Collect(run, false, "powerUp", 3);
                 Assert.Contains("Power: Shield  ", GameRun.Hud(hero));
                 GameRun.Pad(PlayerIndex.One, default, default, 1);
                 run.Frames(1);

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -128,6 +129,9 @@ namespace FinalProject.Tests
                 Assert.Contains("communitySearchPage.aspx?Keyword=", b.Url);
                 string[] found = Regex.Matches(b.Html, "postListPage.aspx\\?Page=([^&]*)&quot;").Select(m => m.Groups[1].Value).ToArray();
                 Assert.Equal(new[] { Free, Questions }, found);
+                // The links post back through the page's script, which must be served.
+                string script = WebUtility.HtmlDecode(Regex.Match(b.Html, "src=\"(/WebResource.axd[^\"]*)\"").Groups[1].Value);
+                Assert.Contains("function WebForm_", new Browser(site).Get(script));
                 b.Get(Browser.Path("/WebContent/Page/postListPage.aspx", ("Page", found[1])));
                 Assert.Equal(Questions, b.Text("communityName"));
                 b.Get("/WebContent/Page/indexPage.aspx");
