@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using XNACS1Lib;
@@ -71,6 +72,15 @@ namespace FinalProject.Tests
                 Assert.Equal("Player 1   Wins", winner.GetStats());
                 Assert.Equal("", loser.GetStats());
             }
+        }
+
+        [Fact]
+        public void ObstaclesTakeEachOfTheirFiveLooks()
+        {
+            HashSet<string> looks = new HashSet<string>();
+            for (int i = 0; i < 200; i++)
+                looks.Add(new Obstacle(Vector2.Zero, 1, new XNACS1PrimitiveSet()).Texture);
+            Assert.Equal(new[] { "obstacle", "obstacle2", "obstacle3", "obstacle4", "obstacleB" }, looks.OrderBy(t => t));
         }
 
         [Fact]
