@@ -59,7 +59,7 @@ namespace XNACS1Lib
         {
             Texture2D texture = XNACS1Base.LoadTexture(Texture) ?? XNACS1Base.Disc;
             foreach (Particle p in particles)
-                XNACS1Base.DrawStretched(texture, p.Center, p.Size, p.Size, 0, p.Color * ((float)p.Life / p.FullLife));
+                XNACS1Base.DrawStretched(texture, p.Center, p.Size, p.Size, 0, new Color(p.Color, p.Color.A * p.Life / p.FullLife));
         }
 
         public class ExplodeEmitter : XNACS1ParticleEmitter
