@@ -51,6 +51,8 @@ namespace XNACS1Lib
         protected override void LoadContent()
         {
             Batch = new SpriteBatch(GraphicsDevice);
+            // Textures belong to a graphics device: those of an earlier game are not used again.
+            textures.Clear();
             Pixel = new Texture2D(GraphicsDevice, 1, 1);
             Pixel.SetData(new[] { Color.White });
             const int size = 64;

@@ -12,7 +12,6 @@ namespace XNACS1Lib
     public class XNACS1Primitive
     {
         LinkedListNode<XNACS1Primitive> node;
-        float rotateAngle;
         Vector2 direction = Vector2.UnitX;
 
         public Vector2 Center { get; set; }
@@ -36,23 +35,19 @@ namespace XNACS1Lib
         }
 
         /// <summary>Degrees, counter-clockwise; 0 faces (1,0). The same state as FrontDirection.</summary>
-        public float RotateAngle
-        {
-            get { return rotateAngle; }
-            set { rotateAngle = value; }
-        }
+        public float RotateAngle { get; set; }
 
         public Vector2 FrontDirection
         {
             get
             {
-                double radians = MathHelper.ToRadians(rotateAngle);
+                double radians = MathHelper.ToRadians(RotateAngle);
                 return new Vector2((float)Math.Cos(radians), (float)Math.Sin(radians));
             }
             set
             {
                 if (Usable(value))
-                    rotateAngle = MathHelper.ToDegrees((float)Math.Atan2(value.Y, value.X));
+                    RotateAngle = MathHelper.ToDegrees((float)Math.Atan2(value.Y, value.X));
             }
         }
 
@@ -152,9 +147,9 @@ namespace XNACS1Lib
         {
             Texture2D texture = XNACS1Base.LoadTexture(Texture);
             if (texture != null)
-                XNACS1Base.DrawStretched(texture, Center, width, height, rotateAngle, TextureTintColor);
+                XNACS1Base.DrawStretched(texture, Center, width, height, RotateAngle, TextureTintColor);
             else
-                XNACS1Base.DrawStretched(plain, Center, width, height, rotateAngle, Color);
+                XNACS1Base.DrawStretched(plain, Center, width, height, RotateAngle, Color);
         }
 
         /// <summary>Geometric overlap, whether or not either one is in the draw set; invisible ones never collide.</summary>

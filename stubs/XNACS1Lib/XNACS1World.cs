@@ -69,7 +69,7 @@ namespace XNACS1Lib
         /// <summary>One frame of time: travel and particles, for the primitives in the draw set.</summary>
         internal void Step()
         {
-            foreach (XNACS1Primitive p in new List<XNACS1Primitive>(DrawSet))
+            foreach (XNACS1Primitive p in DrawSet)
                 p.Step();
         }
 
