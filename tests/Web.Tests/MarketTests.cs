@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace FinalProject.Tests
@@ -47,13 +48,13 @@ namespace FinalProject.Tests
                 PostAd(b, user, category, title);
                 string list = b.Get("/User/Adds");
                 Assert.Contains(title, list);
-                string image = System.Text.RegularExpressions.Regex.Match(list, "<img src=\"(/Images/[^\"]+)\" alt=\"" + title).Groups[1].Value;
+                string image = Regex.Match(list, "<img src=\"(/Images/[^\"]+)\" alt=\"" + title).Groups[1].Value;
                 Assert.Equal(Picture, File.ReadAllBytes(Path.Combine(Site.Root, "Web", image.TrimStart('/'))));
                 Assert.Contains(title, b.Get(Browser.Path("/User/Catagory", ("data", category))));
                 Assert.Contains(title, b.Get(Browser.Path("/User/Search", ("Ctagory", category), ("Title", title))));
                 Assert.DoesNotContain(title, b.Get(Browser.Path("/User/Search", ("Ctagory", category), ("Title", "Red"))));
                 b.Get("/User/Account");
-                string id = System.Text.RegularExpressions.Regex.Match(b.Html, title + "[^<]*<a href=\"/User/delete/(\\d+)\"").Groups[1].Value;
+                string id = Regex.Match(b.Html, title + "[^<]*<a href=\"/User/delete/(\\d+)\"").Groups[1].Value;
                 b.Get("/User/delete/" + id);
                 Assert.EndsWith("/User/Account", b.Url);
                 Assert.DoesNotContain(title, b.Html);
@@ -94,7 +95,7 @@ namespace FinalProject.Tests
                 SignUpAndLogIn(admin);
                 admin.Get("/Admin");
                 Assert.Contains(title + " (" + user + ")", admin.Html);
-                string id = System.Text.RegularExpressions.Regex.Match(admin.Html, title + " \\(" + user + "\\) <a href=\"/Admin/deleteAdd/(\\d+)\"").Groups[1].Value;
+                string id = Regex.Match(admin.Html, title + " \\(" + user + "\\) <a href=\"/Admin/deleteAdd/(\\d+)\"").Groups[1].Value;
                 admin.Get("/Admin/deleteAdd/" + id);
                 Assert.DoesNotContain(title + " (", admin.Html);
                 Assert.Contains(title + " 2 (", admin.Html);
