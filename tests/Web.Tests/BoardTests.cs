@@ -75,7 +75,8 @@ namespace FinalProject.Tests
             using (Browser b = new Browser(site))
             {
                 string id = Register(b, true);
-                // The board's home page, where a login without ReturnUrl lands.
+                // The board's home page, where a login without ReturnUrl lands, and whose buttons post back there.
+                Assert.EndsWith("/WebContent/Page/indexPage.aspx", b.Url);
                 Assert.Contains("indexContent", b.Html);
                 Assert.Contains(id, b.Html);
                 b.Click("logout");
@@ -132,6 +133,7 @@ namespace FinalProject.Tests
                 // The links post back through the page's script, which must be served.
                 string script = WebUtility.HtmlDecode(Regex.Match(b.Html, "src=\"(/WebResource.axd[^\"]*)\"").Groups[1].Value);
                 Assert.Contains("function WebForm_", new Browser(site).Get(script));
+                Assert.Contains("<svg", new Browser(site).Get("/Imgs/layout-text-window-reverse.svg"));
                 b.Get(Browser.Path("/WebContent/Page/postListPage.aspx", ("Page", found[1])));
                 Assert.Equal(Questions, b.Text("communityName"));
                 b.Get("/WebContent/Page/indexPage.aspx");
@@ -227,6 +229,26 @@ namespace FinalProject.Tests
                 Assert.Contains("댓글이 성공적으로 삭제되었습니다", guest.Alerts);
                 guest.Get(Read(Free, post));
                 Assert.DoesNotContain("지울", guest.Html);
+            }
+        }
+
+        [Fact]
+        public void MyInfoOpensAfterAPostICommentedOnWasDeleted()
+        {
+            using (Browser writer = new Browser(site), b = new Browser(site))
+            {
+                string title = "지울 글 " + NewId();
+                string post = Write(writer, Free, title, ("user", "손님"), ("password", "pw3"));
+                string id = Register(b, true);
+                b.Get(Read(Free, post));
+                b.Click("commentSubmit", ("commentTB", "남은 댓글 " + id));
+                writer.Get(Read(Free, post));
+                writer.Click("Button3");
+                writer.Click("Button1", ("password", "pw3"));
+                Assert.Contains("게시글이 성공적으로 삭제되었습니다", writer.Alerts);
+                b.Get("/WebContent/Page/myInfoPage.aspx");
+                Assert.Equal("이름" + id, b.Text("userName"));
+                Assert.DoesNotContain("남은 댓글 " + id, b.Html);
             }
         }
 

@@ -130,7 +130,7 @@ namespace FinalProject.Tests
             return Load(client.PostAsync(site.Address + path, content).Result);
         }
 
-        /// <summary>Posts the current page's form back as the named button would, with the fields given by control ID.</summary>
+        /// <summary>Posts the current page's form to its action as the named button would, with the fields given by control ID.</summary>
         public string Click(string button, params (string Id, string Value)[] fields)
         {
             Dictionary<string, string> form = new Dictionary<string, string>();
@@ -139,7 +139,8 @@ namespace FinalProject.Tests
             form[Name(button)] = "x";
             foreach ((string id, string value) in fields)
                 form[Name(id)] = value;
-            return Load(client.PostAsync(Url, new FormUrlEncodedContent(form)).Result);
+            string action = WebUtility.HtmlDecode(Attribute(Regex.Match(Html, "<form[^>]*>").Value, "action"));
+            return Load(client.PostAsync(new Uri(new Uri(Url), action), new FormUrlEncodedContent(form)).Result);
         }
 
         /// <summary>The form name of a control from its ID, as the page renders it.</summary>
