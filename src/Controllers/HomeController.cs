@@ -26,11 +26,17 @@ namespace FinalProject.Controllers
             return View();
         }
 
-        // A matching user name and password is kept in the session as the logged-in user.
+        // A matching user name and password is kept in the session as the logged-in user;
+        // the account named admin is kept as the administrator.
         [HttpPost]
         public ActionResult LogIn(string UserName, string Password)
         {
             var user = dbe.UserInfoes.FirstOrDefault(x => x.UserName == UserName && x.Password == Password);
+            if (user != null && user.UserName == "admin")
+            {
+                Session["admin"] = user;
+                return RedirectToAction("Index", "Admin");
+            }
             if (user != null)
             {
                 Session["Check"] = user;

@@ -110,8 +110,27 @@ namespace FinalProject.Tests
                 Assert.EndsWith("/Admin/admin", admin.Url);
                 Assert.Equal(Picture, File.ReadAllBytes(Path.Combine(Site.Root, "Web", "Images", category + "-.jpg")));
                 Assert.Contains("<option value=\"" + category + "\">" + category + "</option>", admin.Get("/User/PostAdd"));
+                Assert.Contains("<img src=\"/Images/" + category + "-.jpg\" alt=\"" + category + "\"", admin.Html);
                 admin.Get("/Admin/LogOut");
                 Assert.Contains("<title>Marketplace</title>", admin.Html);
+            }
+        }
+
+        [Fact]
+        public void TheAdminAccountLogsInToTheAdminPagesAndOutWhileOthersGoToTheirOwn()
+        {
+            using (Browser admin = new Browser(site), user = new Browser(site))
+            {
+                // Signing admin up again, on a database that already has it, is refused; the login is the same.
+                admin.Post("/Home/SignUp", new[] { ("UserName", "admin"), ("Password", "pw"), ("FirstName", "Ad"), ("LastName", "Min"),
+                    ("MobileNo", "010"), ("BirthDay", "2000-01-01"), ("Gender", "F"), ("Status", "admin") });
+                admin.Post("/Home/LogIn", new[] { ("UserName", "admin"), ("Password", "pw") });
+                Assert.EndsWith("/Admin", admin.Url);
+                Assert.Contains("<h2>Ads</h2>", admin.Html);
+                SignUpAndLogIn(user);
+                admin.Get("/Admin/LogOut");
+                admin.Get("/Admin");
+                Assert.EndsWith("/Home/LogIn", admin.Url);
             }
         }
 
