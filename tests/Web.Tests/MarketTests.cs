@@ -121,7 +121,7 @@ namespace FinalProject.Tests
         {
             using (Browser admin = new Browser(site), user = new Browser(site))
             {
-                // Signing admin up again, on a database that already has it, is refused; the login is the same.
+                // The administration account; where the database already has it, the sign-up is refused and the login is the same.
                 admin.Post("/Home/SignUp", new[] { ("UserName", "admin"), ("Password", "pw"), ("FirstName", "Ad"), ("LastName", "Min"),
                     ("MobileNo", "010"), ("BirthDay", "2000-01-01"), ("Gender", "F"), ("Status", "admin") });
                 admin.Post("/Home/LogIn", new[] { ("UserName", "admin"), ("Password", "pw") });
