@@ -11,6 +11,8 @@ CREATE TABLE IF NOT EXISTS comment (commentCode INTEGER PRIMARY KEY AUTOINCREMEN
 -- A comment belongs to its post: deleting the post deletes its comments.
 CREATE TRIGGER IF NOT EXISTS commentsOfDeletedPost AFTER DELETE ON communitypost
   BEGIN DELETE FROM comment WHERE commentPostCode = old.communityPostCode; END;
+-- Comments of posts deleted before the trigger existed go at the next start.
+DELETE FROM comment WHERE commentPostCode NOT IN (SELECT communityPostCode FROM communitypost);
 -- No page creates a community, so a few are seeded.
 INSERT OR IGNORE INTO communitylist VALUES (1, '자유게시판', '자유롭게 이야기하는 게시판');
 INSERT OR IGNORE INTO communitylist VALUES (2, '질문게시판', '궁금한 것을 묻고 답하는 게시판');
