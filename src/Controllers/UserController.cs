@@ -83,7 +83,7 @@ namespace FinalProject.Controllers
         {
             if (Session["Check"] != null || Session["admin"] != null)
             {
-                var user = (UserInfo)Session["check"];
+                var user = (UserInfo)(Session["check"] ?? Session["admin"]);
                 var data = dbe.Adds.Where(x => x.UserName == user.UserName).Select(x => x);
                 return View(data);
             }

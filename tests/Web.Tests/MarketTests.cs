@@ -127,7 +127,10 @@ namespace FinalProject.Tests
                 admin.Post("/Home/LogIn", new[] { ("UserName", "admin"), ("Password", "pw") });
                 Assert.EndsWith("/Admin", admin.Url);
                 Assert.Contains("<h2>Ads</h2>", admin.Html);
-                SignUpAndLogIn(user);
+                string title = "Admin chair " + SignUpAndLogIn(user);
+                Assert.Contains("name=\"UserName\" type=\"hidden\" value=\"admin\"", admin.Get("/User/PostAdd"));
+                PostAd(admin, "admin", "Chairs", title);
+                Assert.Contains(title, admin.Get("/User/Account"));
                 admin.Get("/Admin/LogOut");
                 admin.Get("/Admin");
                 Assert.EndsWith("/Home/LogIn", admin.Url);
