@@ -21,7 +21,7 @@ namespace FinalProject
                 {
                     foreach (WebContent.RecentView rv in recentViews)
                     {
-                        BulletedList1.Items.Add(new ListItem(rv.communityName, "/WebContent/Page/postListPage.aspx?Page=" + rv.communityName));
+                        BulletedList1.Items.Add(new ListItem(rv.communityName, "/WebContent/Page/postListPage.aspx?Page=" + Server.UrlEncode(rv.communityName)));
                     }
                 }
             }

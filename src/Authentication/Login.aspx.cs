@@ -29,7 +29,7 @@ namespace FinalProject.Authentication
                 //DB 서버에 연결
                 try
                 {
-                    SqlConnection mConn = new SqlConnection();
+                    using SqlConnection mConn = new SqlConnection();
                     mConn.ConnectionString = WebConfigurationManager.ConnectionStrings["connectionString"].ConnectionString;
                     mConn.Open();
 
@@ -42,7 +42,7 @@ namespace FinalProject.Authentication
                     SqlDataReader mReader = mCmd.ExecuteReader();
                     bool hasUser = mReader.Read();
                     //비밀번호가 일치하네요?
-                    if (hasUser && mReader["userPW"].ToString() == pw)
+                    if (hasUser && WebContent.PasswordHash.Verify(pw, mReader["userPW"]))
                     {
                         //아이디/비밀번호가 일치하므로 해당 id 값을 가진 인증권한을 부여하고, 영구인증으로 로그인 성공
                         System.Web.Security.FormsAuthentication.RedirectFromLoginPage(id, true);
@@ -55,7 +55,7 @@ namespace FinalProject.Authentication
                 }
                 catch (System.InvalidOperationException ex)
                 {
-                    Response.Write("<script>alert('" + ex + "');</script>");
+                    Response.Write("<script>alert('" + HttpUtility.JavaScriptStringEncode(ex.Message) + "');</script>");
                 }
             }
         }

@@ -36,8 +36,8 @@ namespace FinalProject.Authentication
                 Response.Write("<script>alert('세션이 만료되었거나 인증 요청을 하지 않았습니다.');location.href='Register.aspx';</script>");
                 success = false;
             }
-            //기본 전송 코드, 입력된 코드 비교
-            else if (!Session["userMailVerification"].ToString().Equals(code))
+            //기본 전송 코드, 입력된 코드 비교(코드는 그 코드를 받은 주소로만 쓸 수 있다)
+            else if (!Session["userMailVerification"].ToString().Equals(code) || !email.Equals(Session["userMailAddress"]))
             {
                 //다르면 오류 메시지를 출력해줌
                 Response.Write("<script>alert('인증 코드가 일치하지 않습니다.');</script>");
@@ -59,7 +59,7 @@ namespace FinalProject.Authentication
                     //DB에 추가
                     try
                     {
-                        SqlConnection mConn = new SqlConnection();
+                        using SqlConnection mConn = new SqlConnection();
                         mConn.ConnectionString = WebConfigurationManager.ConnectionStrings["connectionString"].ConnectionString;
                         mConn.Open();
 
@@ -67,7 +67,7 @@ namespace FinalProject.Authentication
                         string sqlQuery = "Insert into [user] values(@userID, @userPW, @userName, @userGender, @userEmail)";
                         SqlCommand mCmd = new SqlCommand(sqlQuery, mConn);
                         mCmd.Parameters.AddWithValue("@userID", id);
-                        mCmd.Parameters.AddWithValue("@userPW", pw);
+                        mCmd.Parameters.AddWithValue("@userPW", WebContent.PasswordHash.Hash(pw));
                         mCmd.Parameters.AddWithValue("@userName", userNameText);
                         mCmd.Parameters.AddWithValue("@userGender", gender);
                         mCmd.Parameters.AddWithValue("@userEmail", email);
@@ -75,12 +75,14 @@ namespace FinalProject.Authentication
 
                         mCmd.ExecuteNonQuery();
                         mConn.Close();
+                        //인증 코드는 한 번의 가입에만 쓴다
+                        Session.Remove("userMailVerification");
 
                         Response.Write("<script>alert('회원가입이 정상적으로 완료되었습니다.');location.href='./Login.aspx';</script>");
                     }
                     catch (Exception ex)
                     {
-                        Response.Write("<script>alert('"+ ex + "');</script>");
+                        Response.Write("<script>alert('" + HttpUtility.JavaScriptStringEncode(ex.Message) + "');</script>");
                     }
                 }
                 else
@@ -114,8 +116,9 @@ namespace FinalProject.Authentication
             msg.BodyEncoding = System.Text.Encoding.Default;
             msg.IsBodyHtml = true;
 
-            //전송된 코드가 Session에 저장, 이후이벤트에서 공유됨
+            //전송된 코드와 받는 주소가 Session에 저장, 이후이벤트에서 공유됨
             Session["userMailVerification"] = verificationStr;
+            Session["userMailAddress"] = userEmail.Text;
 
             //Server-Client SMTP 구현체
             SmtpClient smtpClient = new SmtpClient("smtp.gmail.com");
@@ -140,7 +143,7 @@ namespace FinalProject.Authentication
             try
             {
                 //아이디 중복 체크
-                SqlConnection mConn = new SqlConnection();
+                using SqlConnection mConn = new SqlConnection();
                 mConn.ConnectionString = WebConfigurationManager.ConnectionStrings["connectionString"].ConnectionString;
                 mConn.Open();
 
@@ -162,7 +165,7 @@ namespace FinalProject.Authentication
             }
             catch(Exception e)
             {
-                Response.Write("<script>alert('" + e + "');</script>");
+                Response.Write("<script>alert('" + HttpUtility.JavaScriptStringEncode(e.Message) + "');</script>");
                 return false;
             }
         }

@@ -19,7 +19,7 @@ namespace FinalProject.Page
             try
             {
                 //검색된 쿼리 텍스트base로 함 DB에서 찾아줘
-                SqlConnection mConn = new SqlConnection();
+                using SqlConnection mConn = new SqlConnection();
                 mConn.ConnectionString = WebConfigurationManager.ConnectionStrings["connectionString"].ConnectionString;
                 mConn.Open();
 
@@ -68,7 +68,7 @@ namespace FinalProject.Page
             }
             catch (Exception ex)
             {
-                Response.Write("<script>alert('" + ex + "');</script>");
+                Response.Write("<script>alert('" + HttpUtility.JavaScriptStringEncode(ex.Message) + "');</script>");
             }
         }
     }

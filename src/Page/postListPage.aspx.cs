@@ -17,13 +17,14 @@ namespace FinalProject.Page
             if(String.IsNullOrEmpty(communityNameForQuery))
             {
                 Response.Write("<script>alert('해당하는 커뮤니티를 찾을 수 없습니다.');location.href='indexPage.aspx';</script>");
+                return;
             }
             //커뮤니티 리스트에서 넘어온 커뮤니티 이름을 DB로 쿼리!
             //쿼리 결과가 있는지 확인
             try
             {
                 //커뮤니티 목록 DB 연결
-                SqlConnection mConn = new SqlConnection();
+                using SqlConnection mConn = new SqlConnection();
                 mConn.ConnectionString = WebConfigurationManager.ConnectionStrings["connectionString"].ConnectionString;
                 mConn.Open();
 
@@ -77,7 +78,7 @@ namespace FinalProject.Page
                     
 
                     //이제 게시글 목록을 불러와 준다...
-                    SqlConnection postConn = new SqlConnection();
+                    using SqlConnection postConn = new SqlConnection();
                     postConn.ConnectionString = WebConfigurationManager.ConnectionStrings["connectionString"].ConnectionString;
                     postConn.Open();
 
@@ -128,7 +129,7 @@ namespace FinalProject.Page
             }
             catch(Exception ex)
             {
-                Response.Write("<script>alert('" + ex + "');location.href='indexPage.aspx';</script>");
+                Response.Write("<script>alert('" + HttpUtility.JavaScriptStringEncode(ex.Message) + "');location.href='indexPage.aspx';</script>");
             }
         }
 

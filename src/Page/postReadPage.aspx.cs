@@ -24,7 +24,7 @@ namespace FinalProject.Page
 
             try
             {
-                SqlConnection sqlConnection = new SqlConnection();
+                using SqlConnection sqlConnection = new SqlConnection();
                 sqlConnection.ConnectionString = WebConfigurationManager.ConnectionStrings["connectionString"].ConnectionString;
                 sqlConnection.Open();
 
@@ -84,13 +84,13 @@ namespace FinalProject.Page
             }
             catch (Exception ex)
             {
-                Response.Write("<script>alert('" + HttpUtility.JavaScriptStringEncode(ex.ToString()) + "');location.href='indexPage.aspx';</script>");
+                Response.Write("<script>alert('" + HttpUtility.JavaScriptStringEncode(ex.Message) + "');location.href='indexPage.aspx';</script>");
             }
 
             try
             {
                 string queryPostCode = Request.QueryString["PostCode"];
-                SqlConnection sqlConnection = new SqlConnection();
+                using SqlConnection sqlConnection = new SqlConnection();
                 sqlConnection.ConnectionString = WebConfigurationManager.ConnectionStrings["connectionString"].ConnectionString;
                 sqlConnection.Open();
 
@@ -125,7 +125,7 @@ namespace FinalProject.Page
             }
             catch (Exception ex)
             {
-                Response.Write("<script>alert('" + HttpUtility.JavaScriptStringEncode(ex.ToString()) + "');location.href='indexPage.aspx';</script>");
+                Response.Write("<script>alert('" + HttpUtility.JavaScriptStringEncode(ex.Message) + "');location.href='indexPage.aspx';</script>");
             }
 
 
@@ -140,7 +140,7 @@ namespace FinalProject.Page
             try
             {
                 string queryPostCode = Request.QueryString["PostCode"];
-                SqlConnection sqlConnection = new SqlConnection();
+                using SqlConnection sqlConnection = new SqlConnection();
                 sqlConnection.ConnectionString = WebConfigurationManager.ConnectionStrings["connectionString"].ConnectionString;
                 sqlConnection.Open();
 
@@ -199,7 +199,7 @@ namespace FinalProject.Page
             }
             catch (Exception ex)
             {
-                Response.Write("<script>alert('" + HttpUtility.JavaScriptStringEncode(ex.ToString()) + "');location.href='indexPage.aspx';</script>");
+                Response.Write("<script>alert('" + HttpUtility.JavaScriptStringEncode(ex.Message) + "');location.href='indexPage.aspx';</script>");
             }
         }
 
@@ -211,7 +211,7 @@ namespace FinalProject.Page
 
             try
             {
-                SqlConnection sqlConnection = new SqlConnection();
+                using SqlConnection sqlConnection = new SqlConnection();
                 sqlConnection.ConnectionString = WebConfigurationManager.ConnectionStrings["connectionString"].ConnectionString;
                 sqlConnection.Open();
 
@@ -235,14 +235,14 @@ namespace FinalProject.Page
             }
             catch (Exception ex)
             {
-                Response.Write("<script>alert('" + HttpUtility.JavaScriptStringEncode(ex.ToString()) + "');location.href='indexPage.aspx';</script>");
+                Response.Write("<script>alert('" + HttpUtility.JavaScriptStringEncode(ex.Message) + "');location.href='indexPage.aspx';</script>");
             }
 
 
 
             try
             {
-                SqlConnection sqlConnection = new SqlConnection();
+                using SqlConnection sqlConnection = new SqlConnection();
                 sqlConnection.ConnectionString = WebConfigurationManager.ConnectionStrings["connectionString"].ConnectionString;
                 sqlConnection.Open();
 
@@ -265,7 +265,7 @@ namespace FinalProject.Page
             }
             catch (Exception ex)
             {
-                Response.Write("<script>alert('" + HttpUtility.JavaScriptStringEncode(ex.ToString()) + "');location.href='indexPage.aspx';</script>");
+                Response.Write("<script>alert('" + HttpUtility.JavaScriptStringEncode(ex.Message) + "');location.href='indexPage.aspx';</script>");
             }
         }
 
@@ -275,7 +275,7 @@ namespace FinalProject.Page
 
             try
             {
-                SqlConnection sqlConnection = new SqlConnection();
+                using SqlConnection sqlConnection = new SqlConnection();
                 sqlConnection.ConnectionString = WebConfigurationManager.ConnectionStrings["connectionString"].ConnectionString;
                 sqlConnection.Open();
 
@@ -299,14 +299,14 @@ namespace FinalProject.Page
             }
             catch (Exception ex)
             {
-                Response.Write("<script>alert('" + HttpUtility.JavaScriptStringEncode(ex.ToString()) + "');location.href='indexPage.aspx';</script>");
+                Response.Write("<script>alert('" + HttpUtility.JavaScriptStringEncode(ex.Message) + "');location.href='indexPage.aspx';</script>");
             }
 
 
 
             try
             {
-                SqlConnection sqlConnection = new SqlConnection();
+                using SqlConnection sqlConnection = new SqlConnection();
                 sqlConnection.ConnectionString = WebConfigurationManager.ConnectionStrings["connectionString"].ConnectionString;
                 sqlConnection.Open();
 
@@ -326,7 +326,7 @@ namespace FinalProject.Page
             }
             catch (Exception ex)
             {
-                Response.Write("<script>alert('" + HttpUtility.JavaScriptStringEncode(ex.ToString()) + "');location.href='indexPage.aspx';</script>");
+                Response.Write("<script>alert('" + HttpUtility.JavaScriptStringEncode(ex.Message) + "');location.href='indexPage.aspx';</script>");
             }
         }
 
@@ -369,7 +369,7 @@ namespace FinalProject.Page
 
             try
             {
-                SqlConnection sqlConnection = new SqlConnection();
+                using SqlConnection sqlConnection = new SqlConnection();
 
                 sqlConnection.ConnectionString = WebConfigurationManager.ConnectionStrings["connectionString"].ConnectionString;
 
@@ -393,7 +393,7 @@ namespace FinalProject.Page
                }
                else
                {
-                   sqlCommand.Parameters.AddWithValue("@commentPassword", commentPassword_);
+                   sqlCommand.Parameters.AddWithValue("@commentPassword", WebContent.PasswordHash.Hash(commentPassword_));
 
                     sqlCommand.Parameters.AddWithValue("@commentAuth", "guest");
                 }
@@ -411,7 +411,7 @@ namespace FinalProject.Page
             }
             catch (Exception ex)
             {
-                Response.Write("<script>alert('" + HttpUtility.JavaScriptStringEncode(ex.ToString()) + "');location.href='indexPage.aspx';</script>");
+                Response.Write("<script>alert('" + HttpUtility.JavaScriptStringEncode(ex.Message) + "');location.href='indexPage.aspx';</script>");
             }
             
         }

@@ -20,7 +20,7 @@ namespace FinalProject.Page
             //  커뮤니티 명 표시
             try
             {
-                SqlConnection sqlConnection = new SqlConnection();
+                using SqlConnection sqlConnection = new SqlConnection();
                 sqlConnection.ConnectionString = WebConfigurationManager.ConnectionStrings["connectionString"].ConnectionString;
                 sqlConnection.Open();
 
@@ -79,7 +79,7 @@ namespace FinalProject.Page
             }
             catch (Exception ex)
             {
-                Response.Write("<script>alert('" + HttpUtility.JavaScriptStringEncode(ex.ToString()) + "');location.href='indexPage.aspx';</script>");
+                Response.Write("<script>alert('" + HttpUtility.JavaScriptStringEncode(ex.Message) + "');location.href='indexPage.aspx';</script>");
             }
 
 
@@ -88,7 +88,7 @@ namespace FinalProject.Page
                 string userID = User.Identity.Name;
 
 
-                SqlConnection sqlConnection = new SqlConnection();
+                using SqlConnection sqlConnection = new SqlConnection();
                 sqlConnection.ConnectionString = WebConfigurationManager.ConnectionStrings["connectionString"].ConnectionString;
                 sqlConnection.Open();
 
@@ -169,7 +169,7 @@ namespace FinalProject.Page
 
             try
             {
-                SqlConnection sqlConnection = new SqlConnection();
+                using SqlConnection sqlConnection = new SqlConnection();
 
                 sqlConnection.ConnectionString = WebConfigurationManager.ConnectionStrings["connectionString"].ConnectionString;
 
@@ -183,7 +183,11 @@ namespace FinalProject.Page
 
                 sqlCommand.Parameters.AddWithValue("@communityPostContent", CONTENT);
 
-                sqlCommand.Parameters.AddWithValue("@communityCode", getCommunityCode(queryPage));
+                //없는 커뮤니티면(getCommunityCode가 이미 알림) 글을 넣지 않는다
+                int communityCode = getCommunityCode(queryPage);
+                if (communityCode == -1)
+                    return;
+                sqlCommand.Parameters.AddWithValue("@communityCode", communityCode);
 
                 sqlCommand.CommandType = System.Data.CommandType.Text;
 
@@ -201,7 +205,7 @@ namespace FinalProject.Page
 
                     sqlCommand.Parameters.AddWithValue("@communityPostAuth", "guest");
 
-                    sqlCommand.Parameters.AddWithValue("@communityPostPassword", password.Text);
+                    sqlCommand.Parameters.AddWithValue("@communityPostPassword", WebContent.PasswordHash.Hash(password.Text));
                 }
 
                 //성공적으로 삽입 시 return 1
@@ -214,7 +218,7 @@ namespace FinalProject.Page
             }
             catch (Exception ex)
             {
-                Response.Write("<script>alert('" + HttpUtility.JavaScriptStringEncode(ex.ToString()) + "');location.href='indexPage.aspx';</script>");
+                Response.Write("<script>alert('" + HttpUtility.JavaScriptStringEncode(ex.Message) + "');location.href='indexPage.aspx';</script>");
             }
         }
 
@@ -222,7 +226,7 @@ namespace FinalProject.Page
         {
             try
             {
-                SqlConnection sqlConnection = new SqlConnection();
+                using SqlConnection sqlConnection = new SqlConnection();
                 sqlConnection.ConnectionString = WebConfigurationManager.ConnectionStrings["connectionString"].ConnectionString;
                 sqlConnection.Open();
 
@@ -250,7 +254,7 @@ namespace FinalProject.Page
                 return -1;
             }catch (Exception ex)
             {
-                Response.Write("<script>alert('" + HttpUtility.JavaScriptStringEncode(ex.ToString()) + "');location.href='indexPage.aspx';</script>");
+                Response.Write("<script>alert('" + HttpUtility.JavaScriptStringEncode(ex.Message) + "');location.href='indexPage.aspx';</script>");
                 return -1;
             }
         }

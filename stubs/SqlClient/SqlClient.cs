@@ -10,7 +10,7 @@ using System.Data.SQLite;
 
 namespace System.Data.SqlClient
 {
-    public class SqlConnection
+    public class SqlConnection : IDisposable
     {
         internal SQLiteConnection Connection;
 
@@ -25,6 +25,12 @@ namespace System.Data.SqlClient
         public void Close()
         {
             Connection?.Close();
+        }
+
+        /// <summary>Closes the connection, as at the end of the pages' using.</summary>
+        public void Dispose()
+        {
+            Close();
         }
     }
 

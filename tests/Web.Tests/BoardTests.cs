@@ -4,6 +4,7 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Web;
 using Xunit;
 
 namespace FinalProject.Tests
@@ -64,6 +65,14 @@ namespace FinalProject.Tests
             return Regex.Match(b.Html, "<th>(\\d+)</th><td><a[^>]*>" + Regex.Escape(title) + "</a>").Groups[1].Value;
         }
 
+        /// <summary>Whether the board's database, or its write-ahead log, holds the text as it was typed.</summary>
+        static bool Stored(string text)
+        {
+            byte[] typed = Encoding.UTF8.GetBytes(text);
+            return new[] { "board.db", "board.db-wal" }.Select(f => Path.Combine(Site.Root, "Web", "App_Data", f))
+                .Any(f => File.Exists(f) && File.ReadAllBytes(f).AsSpan().IndexOf(typed) >= 0);
+        }
+
         static string Read(string community, string post)
         {
             return Browser.Path("/WebContent/Page/postReadPage.aspx", ("Page", community), ("PostCode", post));
@@ -75,6 +84,7 @@ namespace FinalProject.Tests
             using (Browser b = new Browser(site))
             {
                 string id = Register(b, true);
+                Assert.False(Stored("pw" + id));
                 // The board's home page, where a login without ReturnUrl lands, and whose buttons post back there.
                 Assert.EndsWith("/WebContent/Page/indexPage.aspx", b.Url);
                 Assert.Contains("indexContent", b.Html);
@@ -96,12 +106,20 @@ namespace FinalProject.Tests
                 b.Get("/WebContent/Authentication/Register.aspx");
                 b.Click("Button1", ("userID", id), ("userGender", "M"));
                 Assert.Contains("세션이 만료되었거나 인증 요청을 하지 않았습니다.", b.Alerts);
-                b.Click("userEmailVerificationBtn", ("userEmail", "second" + id + "@example.org"));
-                b.Click("Button1", ("userID", id), ("userPW", "x"), ("userGender", "M"), ("userEmailVerification", "WRONG"));
+                string email = "second" + id + "@example.org";
+                b.Click("userEmailVerificationBtn", ("userEmail", email));
+                b.Click("Button1", ("userID", id), ("userPW", "x"), ("userGender", "M"), ("userEmail", email), ("userEmailVerification", "WRONG"));
                 Assert.Contains("인증 코드가 일치하지 않습니다.", b.Alerts);
-                b.Click("Button1", ("userID", id), ("userPW", "x"), ("userGender", "M"),
-                    ("userEmailVerification", MailedCode("second" + id + "@example.org")));
+                // The code holds for the address it was mailed to, and for one account.
+                string code = MailedCode(email);
+                b.Click("Button1", ("userID", NewId()), ("userPW", "x"), ("userGender", "M"), ("userEmail", "other" + email), ("userEmailVerification", code));
+                Assert.Contains("인증 코드가 일치하지 않습니다.", b.Alerts);
+                b.Click("Button1", ("userID", id), ("userPW", "x"), ("userGender", "M"), ("userEmail", email), ("userEmailVerification", code));
                 Assert.Contains("이미 등록된 사용자입니다.", b.Alerts);
+                b.Click("Button1", ("userID", NewId()), ("userPW", "x"), ("userGender", "M"), ("userEmail", email), ("userEmailVerification", code));
+                Assert.Contains("회원가입이 정상적으로 완료되었습니다.", b.Alerts);
+                b.Click("Button1", ("userID", NewId()), ("userPW", "x"), ("userGender", "M"), ("userEmail", email), ("userEmailVerification", code));
+                Assert.Contains("세션이 만료되었거나 인증 요청을 하지 않았습니다.", b.Alerts);
             }
         }
 
@@ -138,11 +156,13 @@ namespace FinalProject.Tests
                 Assert.Equal(Questions, b.Text("communityName"));
                 b.Get("/WebContent/Page/indexPage.aspx");
                 string recent = Regex.Match(b.Html, "href=\"(/WebContent/Page/postListPage.aspx\\?Page=[^\"]*)\"").Groups[1].Value;
-                Assert.Equal("/WebContent/Page/postListPage.aspx?Page=" + Questions, recent);
+                Assert.Equal("/WebContent/Page/postListPage.aspx?Page=" + HttpUtility.UrlEncode(Questions), recent);
                 b.Get(Browser.Path("/WebContent/Page/postListPage.aspx", ("Page", Questions)));
                 Assert.Equal(Questions, b.Text("communityName"));
                 b.Get(Browser.Path("/WebContent/Page/postListPage.aspx", ("Page", "없는게시판")));
                 Assert.Contains("해당하는 커뮤니티를 찾을 수 없습니다.", b.Alerts);
+                b.Get("/WebContent/Page/postListPage.aspx");
+                Assert.Equal(new[] { "해당하는 커뮤니티를 찾을 수 없습니다." }, b.Alerts);
             }
         }
 
@@ -185,24 +205,43 @@ namespace FinalProject.Tests
                 b.Get(Browser.Path("/WebContent/Page/postWritePage.aspx", ("Page", Questions)));
                 b.Click("loadBtn");
                 Assert.Equal(title, b.Value("titleTB"));
-                string post = Write(b, Questions, title, ("user", "손님"), ("password", "pw1"));
+                string password = "pw" + NewId();
+                string post = Write(b, Questions, title, ("user", "손님"), ("password", password));
+                Assert.False(Stored(password));
+                // The edit form saves only for whom the password page let through.
+                using (Browser other = new Browser(site))
+                {
+                    other.Get(Browser.Path("/WebContent/Page/postEditPage.aspx", ("Page", Questions), ("PostCode", post)));
+                    other.Click("writeBtn", ("titleTB", "남의 글"), ("contentTB", "남의 본문"));
+                    Assert.Contains("게시글 작성자만 글을 수정 혹은 삭제할 수 있습니다", other.Alerts);
+                }
                 b.Get(Read(Questions, post));
+                Assert.Equal(title, b.Text("title"));
                 b.Click("Button2");
                 Assert.Contains("/WebContent/editPass/editPass.aspx", b.Url);
                 b.Click("Button1", ("password", "wrong"));
                 Assert.Contains("비밀번호가 일치하지 않습니다", b.Alerts);
-                b.Click("Button1", ("password", "pw1"));
+                b.Click("Button1", ("password", password));
                 Assert.Contains("/WebContent/Page/postEditPage.aspx", b.Url);
                 Assert.Equal(title, b.Value("titleTB"));
                 b.Click("writeBtn", ("titleTB", title + " 수정"), ("contentTB", "고친 본문"));
                 Assert.Contains("게시글이 정상적으로 수정되었습니다.", b.Alerts);
+                Assert.Contains("location.href='postListPage.aspx?Page=" + HttpUtility.UrlEncode(Questions) + "'", b.Html);
                 b.Get(Read(Questions, post));
                 Assert.Equal(title + " 수정", b.Text("title"));
                 b.Click("Button3");
-                b.Click("Button1", ("password", "pw1"));
+                b.Click("Button1", ("password", password));
                 Assert.Contains("게시글이 성공적으로 삭제되었습니다", b.Alerts);
                 b.Get(Browser.Path("/WebContent/Page/postListPage.aspx", ("Page", Questions)));
                 Assert.DoesNotContain(title, b.Html);
+                // A deleted post's edit page says why in a script that runs: the message alone.
+                b.Get(Browser.Path("/WebContent/Page/postEditPage.aspx", ("Page", Questions), ("PostCode", post)));
+                Assert.Contains("Invalid attempt to read when no data is present.", b.Alerts);
+                // No post goes into a community that is not there.
+                b.Get(Browser.Path("/WebContent/Page/postWritePage.aspx", ("Page", "없는게시판")));
+                b.Click("writeBtn", ("user", "손님"), ("password", password), ("titleTB", title), ("contentTB", "본문"));
+                Assert.Contains("게시글을 작성 중에 오류가 발생하였습니다.", b.Alerts);
+                Assert.DoesNotContain("게시글이 정상적으로 등록되었습니다.", b.Alerts);
             }
         }
 
@@ -216,16 +255,19 @@ namespace FinalProject.Tests
                 member.Get(Read(Free, post));
                 member.Click("commentSubmit", ("commentTB", "지울 회원 댓글"));
                 guest.Get(Read(Free, post));
-                guest.Click("commentSubmit", ("commentUser", "손님"), ("commentPassword", "pw2"), ("commentTB", "지울 손님 댓글"));
+                string password = "pw" + NewId();
+                guest.Click("commentSubmit", ("commentUser", "손님"), ("commentPassword", password), ("commentTB", "지울 손님 댓글"));
+                Assert.False(Stored(password));
                 guest.Get(Read(Free, post));
                 string[] codes = Regex.Matches(guest.Html, "CommentCode=(\\d+)&amp;Mode=commentRemove").Select(m => m.Groups[1].Value).ToArray();
                 string RemovePage(string code) => Browser.Path("/WebContent/editPass/editPass.aspx", ("Page", Free), ("PostCode", post), ("CommentCode", code), ("Mode", "commentRemove"));
                 guest.Get(RemovePage(codes[0]));
                 Assert.Contains("댓글 작성자만 댓글을 삭제할 수 있습니다", guest.Alerts);
+                Assert.Contains("location.href='/WebContent/Page/postReadPage.aspx?Page=" + HttpUtility.UrlEncode(Free) + "&PostCode=" + post + "'", guest.Html);
                 member.Get(RemovePage(codes[0]));
                 Assert.Contains("댓글이 성공적으로 삭제되었습니다", member.Alerts);
                 guest.Get(RemovePage(codes[1]));
-                guest.Click("Button1", ("password", "pw2"));
+                guest.Click("Button1", ("password", password));
                 Assert.Contains("댓글이 성공적으로 삭제되었습니다", guest.Alerts);
                 guest.Get(Read(Free, post));
                 Assert.DoesNotContain("지울", guest.Html);

@@ -19,7 +19,7 @@ namespace FinalProject.WebContent.Page
                     string userID = User.Identity.Name;
 
 
-                    SqlConnection sqlConnection = new SqlConnection();
+                    using SqlConnection sqlConnection = new SqlConnection();
                     sqlConnection.ConnectionString = WebConfigurationManager.ConnectionStrings["connectionString"].ConnectionString;
                     sqlConnection.Open();
 
@@ -64,7 +64,7 @@ namespace FinalProject.WebContent.Page
                 }
                 catch (Exception ex)
                 {
-                    Response.Write("<script>alert('" + HttpUtility.JavaScriptStringEncode(ex.ToString()) + "');location.href='indexPage.aspx';</script>");
+                    Response.Write("<script>alert('" + HttpUtility.JavaScriptStringEncode(ex.Message) + "');location.href='indexPage.aspx';</script>");
                 }
             }
             else
@@ -76,7 +76,7 @@ namespace FinalProject.WebContent.Page
 
         public string getPostCommunityName(int communityPostCode)
         {
-            SqlConnection sqlConnection = new SqlConnection();
+            using SqlConnection sqlConnection = new SqlConnection();
             sqlConnection.ConnectionString = WebConfigurationManager.ConnectionStrings["connectionString"].ConnectionString;
             sqlConnection.Open();
 
@@ -95,7 +95,7 @@ namespace FinalProject.WebContent.Page
 
         public string getCommentCommunityName(int commentCode)
         {
-            SqlConnection sqlConnection = new SqlConnection();
+            using SqlConnection sqlConnection = new SqlConnection();
             sqlConnection.ConnectionString = WebConfigurationManager.ConnectionStrings["connectionString"].ConnectionString;
             sqlConnection.Open();
 
@@ -114,7 +114,7 @@ namespace FinalProject.WebContent.Page
 
         public string getCommentPostCode(int commentCode)
         {
-            SqlConnection sqlConnection = new SqlConnection();
+            using SqlConnection sqlConnection = new SqlConnection();
             sqlConnection.ConnectionString = WebConfigurationManager.ConnectionStrings["connectionString"].ConnectionString;
             sqlConnection.Open();
 
@@ -134,7 +134,7 @@ namespace FinalProject.WebContent.Page
 
         protected void Button1_Click(object sender, EventArgs e)
         {
-            SqlConnection sqlConnection = new SqlConnection();
+            using SqlConnection sqlConnection = new SqlConnection();
             sqlConnection.ConnectionString = WebConfigurationManager.ConnectionStrings["connectionString"].ConnectionString;
             sqlConnection.Open();
             

@@ -20,11 +20,12 @@ namespace FinalProject.WebContent.Page
                 if (String.IsNullOrEmpty(communityPage))
                 {
                     Response.Write("<script>alert('해당하는 커뮤니티를 찾을 수 없습니다.');location.href='indexPage.aspx';</script>");
+                    return;
                 }
                 //커뮤니티 이름 출력
                 try
                 {
-                    SqlConnection conn = new SqlConnection();
+                    using SqlConnection conn = new SqlConnection();
                     conn.ConnectionString = System.Web.Configuration.WebConfigurationManager.
                                                     ConnectionStrings["connectionString"].ConnectionString;
                     conn.Open();
@@ -72,13 +73,13 @@ namespace FinalProject.WebContent.Page
                 }
                 catch (Exception ex)
                 {
-                    Response.Write("<script>alert('" + ex + "');location.href='indexPage.aspx';</script>");
+                    Response.Write("<script>alert('" + HttpUtility.JavaScriptStringEncode(ex.Message) + "');location.href='indexPage.aspx';</script>");
                 }
                 //초기화
 
                 try
                 {
-                    SqlConnection conn = new SqlConnection();
+                    using SqlConnection conn = new SqlConnection();
                     conn.ConnectionString = System.Web.Configuration.WebConfigurationManager.
                                                     ConnectionStrings["connectionString"].ConnectionString;
                     conn.Open();
@@ -101,7 +102,7 @@ namespace FinalProject.WebContent.Page
                 }
                 catch (Exception ex)
                 {
-                    Response.Write("<script>alert('" + ex + "');location.href='indexPage.aspx';</script>");
+                    Response.Write("<script>alert('" + HttpUtility.JavaScriptStringEncode(ex.Message) + "');location.href='indexPage.aspx';</script>");
                 }
             }
         }
@@ -149,10 +150,16 @@ namespace FinalProject.WebContent.Page
         {
             string communityPage = Request.QueryString["Page"];
             string postCode = Request.QueryString["PostCode"];
+            //작성자 확인이나 비밀번호 확인(editPass)을 거쳐 수정이 허락된 글만 고친다
+            if (Session["editPostCode"] == null || !Session["editPostCode"].Equals(postCode))
+            {
+                Response.Write("<script>alert('게시글 작성자만 글을 수정 혹은 삭제할 수 있습니다');location.href='" + HttpUtility.JavaScriptStringEncode("postReadPage.aspx?Page=" + HttpUtility.UrlEncode(communityPage) + "&PostCode=" + HttpUtility.UrlEncode(postCode)) + "';</script>");
+                return;
+            }
 
             try
             {
-                SqlConnection conn = new SqlConnection();
+                using SqlConnection conn = new SqlConnection();
                 conn.ConnectionString = System.Web.Configuration.WebConfigurationManager.
                                                 ConnectionStrings["connectionString"].ConnectionString;
                 conn.Open();
@@ -165,12 +172,12 @@ namespace FinalProject.WebContent.Page
 
                 if (cmdUpdate.ExecuteNonQuery() == 1)
                 {
-                    Response.Write("<script>alert('게시글이 정상적으로 수정되었습니다.');location.href='postListPage.aspx?Page="+communityPage+"';</script>");
+                    Response.Write("<script>alert('게시글이 정상적으로 수정되었습니다.');location.href='" + HttpUtility.JavaScriptStringEncode("postListPage.aspx?Page=" + HttpUtility.UrlEncode(communityPage)) + "';</script>");
                 }
             }
             catch (Exception ex)
             {
-                Response.Write("<script>alert('" + ex + "');location.href='indexPage.aspx';</script>");
+                Response.Write("<script>alert('" + HttpUtility.JavaScriptStringEncode(ex.Message) + "');location.href='indexPage.aspx';</script>");
             }
         }
     }

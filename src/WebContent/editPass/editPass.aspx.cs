@@ -14,11 +14,13 @@ namespace FinalProject.WebContent.editPass
         {
             string communityPage = Request.QueryString["Page"];
             string postCode = Request.QueryString["PostCode"];
+            //스크립트가 옮겨 갈 주소에는 인코딩한 값을 넣는다
+            string readPage = HttpUtility.JavaScriptStringEncode("/WebContent/Page/postReadPage.aspx?Page=" + HttpUtility.UrlEncode(communityPage) + "&PostCode=" + HttpUtility.UrlEncode(postCode));
             string mode = Request.QueryString["Mode"];
             if (mode.Equals("commentRemove")) //댓글 삭제
             {
                 string commentCode = Request.QueryString["CommentCode"];
-                SqlConnection conn = new SqlConnection();
+                using SqlConnection conn = new SqlConnection();
                 conn.ConnectionString = System.Web.Configuration.WebConfigurationManager.
                                                 ConnectionStrings["connectionString"].ConnectionString;
                 conn.Open();
@@ -32,13 +34,13 @@ namespace FinalProject.WebContent.editPass
                 {
                     if (!User.Identity.IsAuthenticated)
                     {
-                        Response.Write("<script>alert('댓글 작성자만 댓글을 삭제할 수 있습니다');location.href='/WebContent/Page/postReadPage.aspx?Page=" + communityPage + "&PostCode=" + postCode + "';</script>");
+                        Response.Write("<script>alert('댓글 작성자만 댓글을 삭제할 수 있습니다');location.href='" + readPage + "';</script>");
                     }
                     if (reader["commentUser"].Equals(User.Identity.Name))
                     {
                         try
                         {
-                            SqlConnection connRemove = new SqlConnection();
+                            using SqlConnection connRemove = new SqlConnection();
                             connRemove.ConnectionString = System.Web.Configuration.WebConfigurationManager.
                                                             ConnectionStrings["connectionString"].ConnectionString;
                             connRemove.Open();
@@ -47,23 +49,23 @@ namespace FinalProject.WebContent.editPass
                             cmdRemove.Parameters.AddWithValue("@commentCode", commentCode);
                             cmdRemove.ExecuteNonQuery();
                             connRemove.Close();
-                            Response.Write("<script>alert('댓글이 성공적으로 삭제되었습니다');location.href='/WebContent/Page/postReadPage.aspx?Page=" + communityPage + "&PostCode=" + postCode + "';</script>");
+                            Response.Write("<script>alert('댓글이 성공적으로 삭제되었습니다');location.href='" + readPage + "';</script>");
                         }
                         catch (Exception ex)
                         {
-                            Response.Write("<script>alert('" + ex + "');location.href='../Page/indexPage.aspx';</script>");
+                            Response.Write("<script>alert('" + HttpUtility.JavaScriptStringEncode(ex.Message) + "');location.href='../Page/indexPage.aspx';</script>");
                         }
                     }
                     else
                     {
-                        Response.Write("<script>alert('댓글 작성자만 댓글을 삭제할 수 있습니다');location.href='/WebContent/Page/postReadPage.aspx?Page=" + communityPage + "&PostCode=" + postCode + "';</script>");
+                        Response.Write("<script>alert('댓글 작성자만 댓글을 삭제할 수 있습니다');location.href='" + readPage + "';</script>");
                     }
                 }
                 else if (reader["commentAuth"].Equals("guest")) // 비로그인 유저의 경우
                 {
                     if (User.Identity.IsAuthenticated)
                     {
-                        Response.Write("<script>alert('댓글 작성자만 댓글을 삭제할 수 있습니다');location.href='/WebContent/Page/postReadPage.aspx?Page=" + communityPage + "&PostCode=" + postCode + "';</script>");
+                        Response.Write("<script>alert('댓글 작성자만 댓글을 삭제할 수 있습니다');location.href='" + readPage + "';</script>");
                     }
                 }
             }
@@ -73,7 +75,7 @@ namespace FinalProject.WebContent.editPass
                 //비밀번호를 입력해 주세요 코드만 입력해 줬으니까 쿼리스트링에서 값을 가져온다
                 try
                 {
-                    SqlConnection conn = new SqlConnection();
+                    using SqlConnection conn = new SqlConnection();
                     conn.ConnectionString = System.Web.Configuration.WebConfigurationManager.
                                                     ConnectionStrings["connectionString"].ConnectionString;
                     conn.Open();
@@ -89,19 +91,21 @@ namespace FinalProject.WebContent.editPass
                     {
                         if (!User.Identity.IsAuthenticated)
                         {
-                            Response.Write("<script>alert('게시글 작성자만 글을 수정 혹은 삭제할 수 있습니다');location.href='/WebContent/Page/postReadPage.aspx?Page=" + communityPage + "&PostCode=" + postCode + "';</script>");
+                            Response.Write("<script>alert('게시글 작성자만 글을 수정 혹은 삭제할 수 있습니다');location.href='" + readPage + "';</script>");
                         }
                         if (reader["communityPostUser"].Equals(User.Identity.Name))
                         {
                             if (mode.Equals("edit")) //수정 모드일경우 수정페이지로 리다이렉션
                             {
+                                //수정 페이지가 확인하도록 수정이 허락된 글을 기억한다
+                                Session["editPostCode"] = postCode;
                                 Response.Redirect("/WebContent/Page/postEditPage.aspx?Page=" + communityPage + "&PostCode=" + postCode);
                             }
                             else if (mode.Equals("remove"))
                             {
                                 try
                                 {
-                                    SqlConnection connRemove = new SqlConnection();
+                                    using SqlConnection connRemove = new SqlConnection();
                                     connRemove.ConnectionString = System.Web.Configuration.WebConfigurationManager.
                                                                     ConnectionStrings["connectionString"].ConnectionString;
                                     connRemove.Open();
@@ -110,28 +114,28 @@ namespace FinalProject.WebContent.editPass
                                     cmdRemove.Parameters.AddWithValue("@communityPostCode", postCode);
                                     cmdRemove.ExecuteNonQuery();
                                     connRemove.Close();
-                                    Response.Write("<script>alert('게시글이 성공적으로 삭제되었습니다');location.href='/WebContent/Page/postListPage.aspx?Page=" + communityPage + "';</script>");
+                                    Response.Write("<script>alert('게시글이 성공적으로 삭제되었습니다');location.href='" + HttpUtility.JavaScriptStringEncode("/WebContent/Page/postListPage.aspx?Page=" + HttpUtility.UrlEncode(communityPage)) + "';</script>");
                                 }
                                 catch (Exception ex)
                                 {
-                                    Response.Write("<script>alert('" + ex + "');location.href='../Page/indexPage.aspx';</script>");
+                                    Response.Write("<script>alert('" + HttpUtility.JavaScriptStringEncode(ex.Message) + "');location.href='../Page/indexPage.aspx';</script>");
                                 }
                             }
                             else
                             {
-                                Response.Write("<script>alert('잘못된 접근입니다');location.href='/WebContent/Page/postReadPage.aspx?Page=" + communityPage + "&PostCode=" + postCode + "';</script>");
+                                Response.Write("<script>alert('잘못된 접근입니다');location.href='" + readPage + "';</script>");
                             }
                         }
                         else
                         {
-                            Response.Write("<script>alert('게시글 작성자만 글을 수정 혹은 삭제할 수 있습니다');location.href='/WebContent/Page/postReadPage.aspx?Page=" + communityPage + "&PostCode=" + postCode + "';</script>");
+                            Response.Write("<script>alert('게시글 작성자만 글을 수정 혹은 삭제할 수 있습니다');location.href='" + readPage + "';</script>");
                         }
                     }
                     else if (reader["communityPostAuth"].Equals("guest")) // 비로그인 유저의 경우
                     {
                         if (User.Identity.IsAuthenticated)
                         {
-                            Response.Write("<script>alert('게시글 작성자만 글을 수정 혹은 삭제할 수 있습니다');location.href='/WebContent/Page/postReadPage.aspx?Page=" + communityPage + "&PostCode=" + postCode + "';</script>");
+                            Response.Write("<script>alert('게시글 작성자만 글을 수정 혹은 삭제할 수 있습니다');location.href='" + readPage + "';</script>");
                         }
                         conn.Close();
                         reader.Close();
@@ -139,7 +143,7 @@ namespace FinalProject.WebContent.editPass
                 }
                 catch (Exception ex)
                 {
-                    Response.Write("<script>alert('" + ex + "');location.href='../Page/indexPage.aspx';</script>");
+                    Response.Write("<script>alert('" + HttpUtility.JavaScriptStringEncode(ex.Message) + "');location.href='../Page/indexPage.aspx';</script>");
                 }
             }
         }
@@ -148,13 +152,15 @@ namespace FinalProject.WebContent.editPass
         {
             string communityPage = Request.QueryString["Page"];
             string postCode = Request.QueryString["PostCode"];
+            //스크립트가 옮겨 갈 주소에는 인코딩한 값을 넣는다
+            string readPage = HttpUtility.JavaScriptStringEncode("/WebContent/Page/postReadPage.aspx?Page=" + HttpUtility.UrlEncode(communityPage) + "&PostCode=" + HttpUtility.UrlEncode(postCode));
             string mode = Request.QueryString["Mode"];
             string password = this.password.Text; //입력한 비밀번호
             if (mode.Equals("edit"))
             {
                 try
                 {
-                    SqlConnection conn = new SqlConnection();
+                    using SqlConnection conn = new SqlConnection();
                     conn.ConnectionString = System.Web.Configuration.WebConfigurationManager.
                                                     ConnectionStrings["connectionString"].ConnectionString;
                     conn.Open();
@@ -166,25 +172,26 @@ namespace FinalProject.WebContent.editPass
                     SqlDataReader reader = cmdSel.ExecuteReader();
                     reader.Read();
 
-                    if (reader["communityPostPassword"].Equals(this.password.Text))
+                    if (PasswordHash.Verify(this.password.Text, reader["communityPostPassword"]))
                     {
+                        Session["editPostCode"] = postCode;
                         Response.Redirect("/WebContent/Page/postEditPage.aspx?Page=" + communityPage + "&PostCode=" + postCode);
                     }
                     else
                     {
-                        Response.Write("<script>alert('비밀번호가 일치하지 않습니다');location.href='/WebContent/Page/postReadPage.aspx?Page=" + communityPage + "&PostCode=" + postCode + "';</script>");
+                        Response.Write("<script>alert('비밀번호가 일치하지 않습니다');location.href='" + readPage + "';</script>");
                     }
                 }
                 catch (Exception ex)
                 {
-                    Response.Write("<script>alert('" + ex + "');location.href='../Page/indexPage.aspx';</script>");
+                    Response.Write("<script>alert('" + HttpUtility.JavaScriptStringEncode(ex.Message) + "');location.href='../Page/indexPage.aspx';</script>");
                 }
             }
             else if (mode.Equals("remove"))
             {
                 try
                 {
-                    SqlConnection conn = new SqlConnection();
+                    using SqlConnection conn = new SqlConnection();
                     conn.ConnectionString = System.Web.Configuration.WebConfigurationManager.
                                                     ConnectionStrings["connectionString"].ConnectionString;
                     conn.Open();
@@ -196,11 +203,11 @@ namespace FinalProject.WebContent.editPass
                     SqlDataReader reader = cmdSel.ExecuteReader();
                     reader.Read();
 
-                    if (reader["communityPostPassword"].Equals(password))
+                    if (PasswordHash.Verify(password, reader["communityPostPassword"]))
                     {
                         try
                         {
-                            SqlConnection connRemove = new SqlConnection();
+                            using SqlConnection connRemove = new SqlConnection();
                             connRemove.ConnectionString = System.Web.Configuration.WebConfigurationManager.
                                                             ConnectionStrings["connectionString"].ConnectionString;
                             connRemove.Open();
@@ -209,21 +216,21 @@ namespace FinalProject.WebContent.editPass
                             cmdRemove.Parameters.AddWithValue("@communityPostCode", postCode);
                             cmdRemove.ExecuteNonQuery();
                             connRemove.Close();
-                            Response.Write("<script>alert('게시글이 성공적으로 삭제되었습니다');location.href='/WebContent/Page/postListPage.aspx?Page=" + communityPage + "';</script>");
+                            Response.Write("<script>alert('게시글이 성공적으로 삭제되었습니다');location.href='" + HttpUtility.JavaScriptStringEncode("/WebContent/Page/postListPage.aspx?Page=" + HttpUtility.UrlEncode(communityPage)) + "';</script>");
                         }
                         catch (Exception ex)
                         {
-                            Response.Write("<script>alert('" + ex + "');location.href='../Page/indexPage.aspx';</script>");
+                            Response.Write("<script>alert('" + HttpUtility.JavaScriptStringEncode(ex.Message) + "');location.href='../Page/indexPage.aspx';</script>");
                         }
                     }
                     else
                     {
-                        Response.Write("<script>alert('비밀번호가 일치하지 않습니다');location.href='/WebContent/Page/postReadPage.aspx?Page=" + communityPage + "&PostCode=" + postCode + "';</script>");
+                        Response.Write("<script>alert('비밀번호가 일치하지 않습니다');location.href='" + readPage + "';</script>");
                     }
                 }
                 catch (Exception ex)
                 {
-                    Response.Write("<script>alert('" + ex + "');location.href='../Page/indexPage.aspx';</script>");
+                    Response.Write("<script>alert('" + HttpUtility.JavaScriptStringEncode(ex.Message) + "');location.href='../Page/indexPage.aspx';</script>");
                 }
             }
             else if (mode.Equals("commentRemove")) //댓글 삭제
@@ -232,7 +239,7 @@ namespace FinalProject.WebContent.editPass
                 {
                     string commentCode = Request.QueryString["CommentCode"];
 
-                    SqlConnection conn = new SqlConnection();
+                    using SqlConnection conn = new SqlConnection();
                     conn.ConnectionString = System.Web.Configuration.WebConfigurationManager.
                                                     ConnectionStrings["connectionString"].ConnectionString;
                     conn.Open();
@@ -244,11 +251,11 @@ namespace FinalProject.WebContent.editPass
                     SqlDataReader reader = cmdSel.ExecuteReader();
                     reader.Read();
 
-                    if (reader["commentPassword"].Equals(this.password.Text))
+                    if (PasswordHash.Verify(this.password.Text, reader["commentPassword"]))
                     {
                         try
                         {
-                            SqlConnection connRemove = new SqlConnection();
+                            using SqlConnection connRemove = new SqlConnection();
                             connRemove.ConnectionString = System.Web.Configuration.WebConfigurationManager.
                                                             ConnectionStrings["connectionString"].ConnectionString;
                             connRemove.Open();
@@ -257,28 +264,28 @@ namespace FinalProject.WebContent.editPass
                             cmdRemove.Parameters.AddWithValue("@commentCode", commentCode);
                             cmdRemove.ExecuteNonQuery();
                             connRemove.Close();
-                            Response.Write("<script>alert('댓글이 성공적으로 삭제되었습니다');location.href='/WebContent/Page/postReadPage.aspx?Page=" + communityPage + "&PostCode=" + postCode + "';</script>");
+                            Response.Write("<script>alert('댓글이 성공적으로 삭제되었습니다');location.href='" + readPage + "';</script>");
                         }
                         catch (Exception ex)
                         {
-                            Response.Write("<script>alert('" + ex + "');location.href='../Page/indexPage.aspx';</script>");
+                            Response.Write("<script>alert('" + HttpUtility.JavaScriptStringEncode(ex.Message) + "');location.href='../Page/indexPage.aspx';</script>");
                         }
                     }
                     else
                     {
-                        Response.Write("<script>alert('비밀번호가 일치하지 않습니다');location.href='/WebContent/Page/postReadPage.aspx?Page=" + communityPage + "&PostCode=" + postCode + "';</script>");
+                        Response.Write("<script>alert('비밀번호가 일치하지 않습니다');location.href='" + readPage + "';</script>");
                     }
                     conn.Close();
                 }
                 catch (Exception ex)
                 {
-                    Response.Write("<script>alert('" + ex + "');location.href='../Page/indexPage.aspx';</script>");
+                    Response.Write("<script>alert('" + HttpUtility.JavaScriptStringEncode(ex.Message) + "');location.href='../Page/indexPage.aspx';</script>");
                 }
 
             }
             else
             {
-                Response.Write("<script>alert('잘못된 접근입니다');location.href='/WebContent/Page/postReadPage.aspx?Page=" + communityPage + "&PostCode=" + postCode + "';</script>");
+                Response.Write("<script>alert('잘못된 접근입니다');location.href='" + readPage + "';</script>");
             }
         }
 
@@ -286,7 +293,7 @@ namespace FinalProject.WebContent.editPass
         {
             string communityPage = Request.QueryString["Page"];
             string postCode = Request.QueryString["PostCode"];
-            Response.Write("<script>location.href='/WebContent/Page/postReadPage.aspx?Page=" + communityPage + "&PostCode=" + postCode + "';</script>");
+            Response.Write("<script>location.href='" + HttpUtility.JavaScriptStringEncode("/WebContent/Page/postReadPage.aspx?Page=" + HttpUtility.UrlEncode(communityPage) + "&PostCode=" + HttpUtility.UrlEncode(postCode)) + "';</script>");
         }
     }
 }
