@@ -20,7 +20,7 @@ namespace FinalProject.Controllers
         // GET: Admin
         public ActionResult Index()
         {
-            if (Session["Check"] != null || Session["admin"] != null)
+            if (Session["admin"] != null)
             {
                 return View(dbe.Adds.ToList());
             }
@@ -29,7 +29,7 @@ namespace FinalProject.Controllers
 
         public ActionResult admin()
         {
-            if (Session["Check"] != null || Session["admin"] != null)
+            if (Session["admin"] != null)
             {
                 return View(dbe.UserInfoes.ToList());
             }
@@ -38,7 +38,7 @@ namespace FinalProject.Controllers
 
         public ActionResult deleteAdd(int id)
         {
-            if (Session["Check"] != null || Session["admin"] != null)
+            if (Session["admin"] != null)
             {
                 var delete = dbe.Adds.FirstOrDefault(x => x.AddId == id);
                 dbe.Adds.Remove(delete);
@@ -50,7 +50,7 @@ namespace FinalProject.Controllers
 
         public ActionResult deleteUser()
         {
-            if (Session["Check"] != null || Session["admin"] != null)
+            if (Session["admin"] != null)
             {
                 string uname = Request["uname"];
                 var user = dbe.UserInfoes.FirstOrDefault(x => x.UserName == uname);
@@ -74,7 +74,7 @@ namespace FinalProject.Controllers
 
         public ActionResult AddCatagory()
         {
-            if (Session["Check"] != null || Session["admin"] != null)
+            if (Session["admin"] != null)
             {
                 return View();
             }
@@ -82,6 +82,8 @@ namespace FinalProject.Controllers
         }
         public ActionResult SaveCatagory(Catagory c)
         {
+            if (Session["admin"] == null)
+                return RedirectToAction("LogIn", "Home");
             var File = Request.Files[0];
             string filename = ImagePath(c.Name + "-" + ".jpg");
             File.SaveAs(filename);

@@ -54,13 +54,17 @@ namespace FinalProject.Controllers
         }
         public ActionResult SaveAdd(Add ad)
         {
+            if (Session["Check"] == null && Session["admin"] == null)
+                return RedirectToAction("LogIn", "Home");
             int id = GetMaxID();
-            string name = Request["UserName"];
+            string name = ((UserInfo)(Session["check"] ?? Session["admin"])).UserName;
             for (int i = 1; i <= Request.Files.Count; i++)
             {
                 var File = Request.Files[i - 1];
                 string[] data = File.FileName.Split('.');
-                ad.Url = id + "_" + i + "." + data[data.Length - 1];
+                // A picture keeps its own extension; any other file is stored as a .jpg, never as a page the server would run.
+                string ext = new[] { "jpg", "jpeg", "png", "gif" }.Contains(data[data.Length - 1].ToLower()) ? data[data.Length - 1] : "jpg";
+                ad.Url = id + "_" + i + "." + ext;
                 File.SaveAs(Server.MapPath("~/Images/" + ad.Url));
             }
             ad.UserName = name;
@@ -100,8 +104,9 @@ namespace FinalProject.Controllers
         {
             if (Session["Check"] != null || Session["admin"] != null)
             {
-                var delete = dbe.Adds.FirstOrDefault(x => x.AddId == id);
-                dbe.Adds.Remove(delete);
+                var user = (UserInfo)(Session["check"] ?? Session["admin"]);
+                var delete = dbe.Adds.Where(x => x.AddId == id && x.UserName == user.UserName);
+                dbe.Adds.RemoveRange(delete);
                 dbe.SaveChanges();
                 return RedirectToAction("Account", "User");
             }

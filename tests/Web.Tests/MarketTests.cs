@@ -30,6 +30,15 @@ namespace FinalProject.Tests
             return name;
         }
 
+        /// <summary>Logs in to the administration account; where the database already has it, its sign-up is refused and the login is the same.</summary>
+        static void AdminLogIn(Browser b)
+        {
+            b.Post("/Home/SignUp", new[] { ("UserName", "admin"), ("Password", "pw"), ("FirstName", "Ad"), ("LastName", "Min"),
+                ("MobileNo", "010"), ("BirthDay", "2000-01-01"), ("Gender", "F"), ("Status", "admin") });
+            b.Post("/Home/LogIn", new[] { ("UserName", "admin"), ("Password", "pw") });
+            Assert.EndsWith("/Admin", b.Url);
+        }
+
         static void PostAd(Browser b, string user, string category, string title)
         {
             b.Get("/User/PostAdd");
@@ -45,16 +54,26 @@ namespace FinalProject.Tests
             using (Browser b = new Browser(site))
             {
                 string user = SignUpAndLogIn(b), category = "Bikes " + user, title = "Red bike " + user;
-                PostAd(b, user, category, title);
+                // The seller is the one logged in, whatever name the form carries.
+                PostAd(b, "someone", category, title);
+                // An ad may have no category: there is none until the administrator adds one.
+                PostAd(b, user, "", "Unsorted " + user);
                 string list = b.Get("/User/Adds");
                 Assert.Contains(title, list);
+                Assert.Contains("Unsorted " + user, list);
                 string image = Regex.Match(list, "<img src=\"(/Images/[^\"]+)\" alt=\"" + title).Groups[1].Value;
                 Assert.Equal(Picture, File.ReadAllBytes(Path.Combine(Site.Root, "Web", image.TrimStart('/'))));
                 Assert.Contains(title, b.Get(Browser.Path("/User/Catagory", ("data", category))));
                 Assert.Contains(title, b.Get(Browser.Path("/User/Search", ("Ctagory", category), ("Title", title))));
                 Assert.DoesNotContain(title, b.Get(Browser.Path("/User/Search", ("Ctagory", category), ("Title", "Red"))));
-                b.Get("/User/Account");
+                Assert.Contains(title, b.Get("/User/Account"));
                 string id = Regex.Match(b.Html, title + "[^<]*<a href=\"/User/delete/(\\d+)\"").Groups[1].Value;
+                using (Browser other = new Browser(site))
+                {
+                    SignUpAndLogIn(other);
+                    other.Get("/User/delete/" + id);
+                    Assert.Contains(title, other.Get("/User/Adds"));
+                }
                 b.Get("/User/delete/" + id);
                 Assert.EndsWith("/User/Account", b.Url);
                 Assert.DoesNotContain(title, b.Html);
@@ -76,6 +95,9 @@ namespace FinalProject.Tests
                 Assert.Contains("Wrong user name or password.", b.Html);
                 b.Get("/User/PostAdd");
                 Assert.EndsWith("/Home/LogIn", b.Url);
+                b.Post("/User/SaveAdd", new[] { ("UserName", user), ("Title", "Unposted " + user) }, ("picture", "bike.jpg", Picture));
+                Assert.EndsWith("/Home/LogIn", b.Url);
+                Assert.DoesNotContain("Unposted " + user, b.Get("/User/Adds"));
                 b.Post("/Home/SignUp", new[] { ("UserName", user), ("Password", "pw"), ("FirstName", "A"), ("LastName", "B"),
                     ("MobileNo", "1"), ("BirthDay", "1"), ("Gender", "M"), ("Status", "user") });
                 Assert.Contains("Choose a user name that is not taken.", b.Html);
@@ -92,7 +114,13 @@ namespace FinalProject.Tests
                 string user = SignUpAndLogIn(seller), title = "Old lamp " + user;
                 PostAd(seller, user, "Lamps", title);
                 PostAd(seller, user, "Lamps", title + " 2");
-                SignUpAndLogIn(admin);
+                // An ordinary user is sent to log in by the administration pages.
+                seller.Get(Browser.Path("/Admin/deleteUser", ("uname", user)));
+                Assert.EndsWith("/Home/LogIn", seller.Url);
+                seller.Post("/Admin/SaveCatagory", new[] { ("Name", "Sold" + user) }, ("image", "garden.jpg", Picture));
+                Assert.EndsWith("/Home/LogIn", seller.Url);
+                Assert.False(File.Exists(Path.Combine(Site.Root, "Web", "Images", "Sold" + user + "-.jpg")));
+                AdminLogIn(admin);
                 admin.Get("/Admin");
                 Assert.Contains(title + " (" + user + ")", admin.Html);
                 string id = Regex.Match(admin.Html, title + " \\(" + user + "\\) <a href=\"/Admin/deleteAdd/(\\d+)\"").Groups[1].Value;
@@ -121,11 +149,7 @@ namespace FinalProject.Tests
         {
             using (Browser admin = new Browser(site), user = new Browser(site))
             {
-                // The administration account; where the database already has it, the sign-up is refused and the login is the same.
-                admin.Post("/Home/SignUp", new[] { ("UserName", "admin"), ("Password", "pw"), ("FirstName", "Ad"), ("LastName", "Min"),
-                    ("MobileNo", "010"), ("BirthDay", "2000-01-01"), ("Gender", "F"), ("Status", "admin") });
-                admin.Post("/Home/LogIn", new[] { ("UserName", "admin"), ("Password", "pw") });
-                Assert.EndsWith("/Admin", admin.Url);
+                AdminLogIn(admin);
                 Assert.Contains("<h2>Ads</h2>", admin.Html);
                 string title = "Admin chair " + SignUpAndLogIn(user);
                 Assert.Contains("name=\"UserName\" type=\"hidden\" value=\"admin\"", admin.Get("/User/PostAdd"));
