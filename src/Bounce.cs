@@ -43,7 +43,7 @@ namespace FinalProject
             // inside, so it cannot stick in the wall.
             switch (statusW)
             {
-                case BoundCollideStatus.Top:
+                case BoundCollideStatus.CollideTop:
                     {
                         XNACS1Base.World.ClampAtWorldBound(this);
                         this.VelocityY = -this.VelocityY;
@@ -52,7 +52,7 @@ namespace FinalProject
 
                         break;
                     }
-                case BoundCollideStatus.Bottom:
+                case BoundCollideStatus.CollideBottom:
                     {
                         XNACS1Base.World.ClampAtWorldBound(this);
                         this.VelocityY = -this.VelocityY;
@@ -60,7 +60,7 @@ namespace FinalProject
                         
                         break;
                     }
-                case BoundCollideStatus.Left:
+                case BoundCollideStatus.CollideLeft:
                     {
                         XNACS1Base.World.ClampAtWorldBound(this);
                         this.VelocityX = -this.VelocityX;
@@ -68,7 +68,7 @@ namespace FinalProject
                         
                         break;
                     }
-                case BoundCollideStatus.Right:
+                case BoundCollideStatus.CollideRight:
                     {
                         XNACS1Base.World.ClampAtWorldBound(this);
                         this.VelocityX = -this.VelocityX;

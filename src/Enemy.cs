@@ -127,7 +127,8 @@ namespace FinalProject
         public void Reflect(Enemy e)
         {
             Vector2 holdingVect = e.Center - this.Center;
-            // Coincident centers give length 0, and normalizing then divides by zero.
+            // Coincident centers give length 0, and normalizing then divides by zero, so such a
+            // pair is left where it is.
             float length = holdingVect.Length();
             float diffLength = e.Radius + this.Radius - length;
             Vector2 v = holdingVect;
@@ -135,7 +136,7 @@ namespace FinalProject
             holdingVect /= length;
 
             //IF TWO ENEMIES COLLIDE WITH EACH OTHER, TWEAK THEIR POSITION OF THE TEST.
-            if (diffLength > 0)
+            if (diffLength > 0 && length > 0)
             {
                 diffLength *= 0.5f;
                 this.Center -= v * diffLength;

@@ -873,6 +873,7 @@ namespace FinalProject
             }
             
         }
-        Vector2 position;
+        // Where a destroyed enemy is parked, off screen, as Split holds its hidden parent.
+        Vector2 position = new Vector2(-10.0f);
     }
 }

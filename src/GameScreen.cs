@@ -168,7 +168,10 @@ namespace FinalProject
             kelvinMode.Label = "Invincible Mode - Press Back To End Game";
             if(XNACS1Base.GamePad.ButtonBackClicked())
             {
+                // As at the end of the lives, the next session starts in chaos with no cover drawn.
+                curTheme = 1;
                 allObjects.RemoveAllFromAutoDrawSet();
+                ourThemeShift.resetThemeShift();
                 return "GameOver";
             }
             return "";

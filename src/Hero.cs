@@ -195,9 +195,9 @@ namespace FinalProject
             if (inDrawSet)
             {
                 // A special fires only while the right trigger is held, ammo is left and no blast
-                // is still running. Since the trigger is read every frame, Invincibility re-fires
-                // and spends one use on each frame the trigger stays down, while Charge is guarded
-                // by chargeOn and Bomb by bombTimer.
+                // is still running. The trigger is read every frame, so each special is guarded
+                // against re-firing while it runs: Invincibility by invincibilityOn, Charge by
+                // chargeOn and Bomb by bombTimer.
                 if (gpState.Triggers.Right > 0 && specialWeaponAmount > 0 && bombTimer == 0)
                 {
                     switch (currentSpecial)
@@ -225,14 +225,17 @@ namespace FinalProject
                             break;
                         case SpecialWeapon.Invincibility:
                             //Invincibility
-                            SuperShield.AddToAutoDrawSet();
-                            SuperShield.Texture = "shield2";
-                            shieldTimer = shieldPowUpTime;
-                            pulseTimer = 220;
-                            shieldPulse = false;
-                            shieldOn = true;
-                            invincibilityOn = true;
-                            specialWeaponAmount--;
+                            if (!invincibilityOn)
+                            {
+                                SuperShield.AddToAutoDrawSet();
+                                SuperShield.Texture = "shield2";
+                                shieldTimer = shieldPowUpTime;
+                                pulseTimer = 220;
+                                shieldPulse = false;
+                                shieldOn = true;
+                                invincibilityOn = true;
+                                specialWeaponAmount--;
+                            }
                             break;
                     }
                     // Running out resets the type, so the next pickup of any kind starts a fresh
@@ -264,7 +267,7 @@ namespace FinalProject
                             chargeOn = false;
                             shieldOn = false;
                             SuperShield.Texture = "shield0";
-                            tail.InitialSize = 0.4f;
+                            changeTextureHero(curTex);
                             break;
                     }
                 }

@@ -198,15 +198,13 @@ namespace FinalProject
                 int pattern = 0;
                 int toAdd = 0;
 
-                // Patterns 1 and 11 overlap because the next test is a fresh if rather than an
-                // else-if. Any roll below 12 ends on pattern 11 with toAdd 5, so pattern 1 is
-                // never kept.
+                // A roll below 12 gives pattern 1, and 12 to 24 give pattern 11.
                 if(randomWhichPattern >= 0 && randomWhichPattern < 12)
                 {
                     pattern = 1;
                     toAdd = 1;
                 }
-                if (randomWhichPattern < 25)
+                else if (randomWhichPattern < 25)
                 {
                     pattern = 11;
                     toAdd = 5;

@@ -57,6 +57,12 @@ namespace FinalProject
         /// first input is taken at once.
         /// </summary>
         int timer;
+        /// <summary>
+        /// Set once a press of A has been acted on; A then reads as let go until it is released,
+        /// so holding A acts once. It starts set, so an A held on from the screen before does
+        /// nothing here.
+        /// </summary>
+        bool aHandled;
         
         /// <summary>
         /// Builds every menu rectangle and sets the background and music. Selection starts on
@@ -64,6 +70,7 @@ namespace FinalProject
         /// </summary>
         public void InitializeWorld()
         {
+            aHandled = true;
             XNACS1Base.World.SetBackgroundColor(Color.Black);
             XNACS1Base.World.SetBackgroundTexture("dreamwars_title_background");
             XNACS1Base.PlayBackgroundAudio("Menu/RanzdesVaches", 0.5f);
@@ -174,6 +181,10 @@ namespace FinalProject
             // Only controller one navigates. Other controllers are read only to decide which
             // options they unlock.
             GamePadState controller = GamePad.GetState(PlayerIndex.One);
+            if (controller.Buttons.A == ButtonState.Released)
+                aHandled = false;
+            else if (aHandled)
+                controller = new GamePadState(controller.ThumbSticks, controller.Triggers, new GamePadButtons(controller.Buttons.B == ButtonState.Pressed ? Buttons.B : 0), controller.DPad);
             GamePadState player2Controller = GamePad.GetState(PlayerIndex.Two);
 
             //changes the color and things based on whether they are connected or not.
@@ -236,6 +247,8 @@ namespace FinalProject
                 }
                 // Reached only when the stick is at full tilt or A or B is held.
                 timer = timerReset;
+                if (controller.Buttons.A == ButtonState.Pressed)
+                    aHandled = true;
 
                 //checks to change your current option based on where your stick is
                 //and what your current option is

@@ -56,6 +56,8 @@ namespace FinalProject
                     mParticlesInUse[j].Center = posOffScreen;
                     mAllParticles.Add(mParticlesInUse[j]);
                     mParticlesInUse.Remove(elem);
+                    // A parked particle is not brought back by the bounds check below.
+                    continue;
                 }
 
                 //

@@ -41,7 +41,7 @@ namespace FinalProject
             {             
                 switch (statusW)
                 {
-                    case BoundCollideStatus.Top:
+                    case BoundCollideStatus.CollideTop:
                         {
                             XNACS1Base.World.ClampAtWorldBound(this);
                             this.VelocityY = -this.VelocityY;
@@ -49,7 +49,7 @@ namespace FinalProject
                             this.FrontDirection = this.VelocityDirection;
                             break;
                         }
-                    case BoundCollideStatus.Bottom:
+                    case BoundCollideStatus.CollideBottom:
                         {
                             XNACS1Base.World.ClampAtWorldBound(this);
                             this.VelocityY = -this.VelocityY;
@@ -57,7 +57,7 @@ namespace FinalProject
                             this.FrontDirection = this.VelocityDirection;
                             break;
                         }
-                    case BoundCollideStatus.Left:
+                    case BoundCollideStatus.CollideLeft:
                         {
                             XNACS1Base.World.ClampAtWorldBound(this);
                             this.VelocityX = -this.VelocityX;
@@ -65,7 +65,7 @@ namespace FinalProject
                             this.FrontDirection = this.VelocityDirection;
                             break;
                         }
-                    case BoundCollideStatus.Right:
+                    case BoundCollideStatus.CollideRight:
                         {
                             XNACS1Base.World.ClampAtWorldBound(this);
                             this.VelocityX = -this.VelocityX;

@@ -65,8 +65,8 @@ namespace FinalProject
                         {
                             SmallestZ = Zsqrd;
                             holder = i;
+                            theShot.FrontDirection = -aimPoint;
                         }
-                        theShot.FrontDirection = -aimPoint;
                         
                     }
 
@@ -145,10 +145,10 @@ namespace FinalProject
 
         public void Shoot(XNACS1Circle Circle)
         {
-            // The shot always starts from this enemy's center. Its speed equals the length of the
-            // direction vector it is given.
+            // The shot always starts from this enemy's center and heads for the target. Its speed
+            // equals the length of the unit direction, 1.
             theShot.Center = this.Center;
-            theShot.VelocityDirection = this.VelocityDirection;
+            theShot.VelocityDirection = Circle.Center - this.Center;
             theShot.Velocity = theShot.VelocityDirection; //Gives the ball a velocity
             theShot.ShouldTravel = true;
             theShot.Visible = true;

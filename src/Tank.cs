@@ -79,8 +79,8 @@ namespace FinalProject
         public override void Destroy()
         {
             base.Destroy();
-            // Restores 30 hp, not the 20 set by the constructor, so a reused tank takes more hits.
-            hp = 30;
+            // Restores the 20 hp set by the constructor, so a reused tank takes as many hits.
+            hp = 20;
         }
     }
 }

@@ -68,6 +68,7 @@ namespace FinalProject
                     else
                     {
                         ourHero[i].GetPowerUp(powerUp);
+                        XNACS1Base.PlayACue("General/PowerUpPickUp");
                     }
                     ResetWeapon();
                 }
@@ -167,7 +168,6 @@ namespace FinalProject
                     }
                 case 4:
                     {                        
-                        XNACS1Base.PlayACue("General/PowerUpPickUp");
                         Texture = "power-ups/dreamwars_powerup_blastweapon";
                         giveWeapon = false;
                         powerUp = 4;
@@ -175,7 +175,6 @@ namespace FinalProject
                     }
                 case 5:
                     {
-                        XNACS1Base.PlayACue("General/PowerUpPickUp");
                         Texture = "power-ups/dreamwars_powerup_speedup";
                         giveWeapon = false;
                         powerUp = 1;
@@ -183,7 +182,6 @@ namespace FinalProject
                     }
                 case 6:
                     {
-                        XNACS1Base.PlayACue("General/PowerUpPickUp");
                         Texture = "power-ups/dreamwars_powerup_extralife";
                         giveWeapon = false;
                         powerUp = 2;
@@ -191,7 +189,6 @@ namespace FinalProject
                     }
                 case 7:
                     {
-                        XNACS1Base.PlayACue("General/PowerUpPickUp");
                         Texture = "power-ups/dreamwars_powerup_shield";
                         giveWeapon = false;
                         powerUp = 3;

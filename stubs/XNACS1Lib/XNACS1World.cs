@@ -8,11 +8,10 @@ using Microsoft.Xna.Framework.Input;
 
 namespace XNACS1Lib
 {
-    /// <summary>Which world edge a primitive touches; Top is the largest y. Both spellings name the same edges.</summary>
+    /// <summary>Which world edge a primitive touches; CollideTop is the largest y.</summary>
     public enum BoundCollideStatus
     {
-        CollideNone, CollideTop, CollideBottom, CollideLeft, CollideRight,
-        Top = CollideTop, Bottom = CollideBottom, Left = CollideLeft, Right = CollideRight
+        CollideNone, CollideTop, CollideBottom, CollideLeft, CollideRight
     }
 
     public class XNACS1World

@@ -12,7 +12,14 @@ namespace FinalProject.Tests
             using (GameRun run = new GameRun())
             {
                 Assert.Equal("inMenu", run.Screen);
-                run.Start(GameRun.Down, default, GameRun.Down);
+                run.Press(GameRun.Down);
+                // A held down opens the submenu and does no more until it is let go.
+                GameRun.Pad(PlayerIndex.One, default, default, 0, Buttons.A);
+                run.Frames(12);
+                GameRun.Pad(PlayerIndex.One);
+                run.Frames(1);
+                Assert.Equal("inMenu", run.Screen);
+                run.Start(GameRun.Down);
                 Assert.Equal("inCoop3Player", run.Screen);
             }
         }

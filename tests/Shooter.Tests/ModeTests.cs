@@ -28,6 +28,26 @@ namespace FinalProject.Tests
             }
         }
 
+        [Fact]
+        public void ShooterFiresAtTheNearestHero()
+        {
+            using (GameRun run = new GameRun())
+            {
+                run.Start(GameRun.Down, default);
+                Assert.Equal("inCoop2Player", run.Screen);
+                Hero[] heroes = run.Heroes;
+                heroes[0].Center = new Vector2(30, 20);
+                heroes[1].Center = new Vector2(60, 32);
+                Enemy shooter = run.Enemy("shooters", new Vector2(30, 32));
+                GameRun.SetField(shooter, "shootCounter", 100);
+                run.Frames(1);
+                XNACS1Circle shot = (XNACS1Circle)GameRun.Field(shooter, "theShot");
+                Assert.True(shot.Visible);
+                Assert.True(Vector2.Distance(new Vector2(0, -1), shot.VelocityDirection) < 0.01f);
+                Assert.True(Vector2.Distance(new Vector2(0, -1), shot.FrontDirection) < 0.01f);
+            }
+        }
+
         /// <summary>Head to head for two, with the obstacles taken away and hero 2 put beside hero 1.</summary>
         static (GameRun, Hero, Hero) Duel()
         {

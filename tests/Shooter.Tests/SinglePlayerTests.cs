@@ -21,6 +21,8 @@ namespace FinalProject.Tests
                 GameRun.Pad(PlayerIndex.One, default, GameRun.Right);
                 run.Frames(10);
                 Assert.False(swarm.inDrawSet);
+                // A destroyed enemy is parked off screen.
+                Assert.True(XNACS1Base.World.OutsideWorldBound(swarm));
                 Assert.True(hero.inDrawSet);
                 Assert.Contains("Lives = 3 Score = " + swarm.GivePoints() + " ", GameRun.Hud(hero));
             }
@@ -146,11 +148,13 @@ namespace FinalProject.Tests
                 run.Start();
                 Hero hero = run.Heroes[0];
                 Collect(run, false, "powerUp", 3);
-                Assert.Contains("Power: Shield  ", GameRun.Hud(hero));
+                Collect(run, false, "powerUp", 3);
+                Assert.Contains("Power: Shield  Left: 2", GameRun.Hud(hero));
+                // Held down, the trigger spends one shield, which lasts while it is held.
                 GameRun.Pad(PlayerIndex.One, default, default, 1);
-                run.Frames(1);
+                run.Frames(5);
                 Assert.True(hero.ShieldOn());
-                Assert.Contains("Power: Empty", GameRun.Hud(hero));
+                Assert.Contains("Power: Shield  Left: 1", GameRun.Hud(hero));
             }
         }
 
