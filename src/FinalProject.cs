@@ -227,6 +227,7 @@ namespace FinalProject
             camera.Transform.LocalPosition = Vector3.Backward * zoom;
             camera.Position = new Vector2(0.0f, 0.0f);
             camera.Size = new Vector2(0.5f, 1.0f);
+            camera.AspectRatio = camera.Viewport.AspectRatio;
 
             cameras.Add(topDownCamera);
             cameras.Add(camera);
@@ -378,8 +379,9 @@ namespace FinalProject
             Sphere9Update(gameTime);
             Sphere10Update(gameTime);
 
-            // subtract from the timer every update
-            timer--;
+            // subtract from the timer every update until the game is won
+            if (!checkForWin())
+                timer--;
 
             base.Update(gameTime);
         }
@@ -729,8 +731,10 @@ namespace FinalProject
                 // twice per frame.
                 for (int j = i + 1; j < transforms.Count; j++)
                 {
-                    if (colliders[i].Collides(colliders[j], ref normal))
-                        numberCollisions++;
+                    // Only a touching pair exchanges an impulse along its contact normal.
+                    if (!colliders[i].Collides(colliders[j], ref normal))
+                        continue;
+                    numberCollisions++;
 
                     Vector3 deltaMomentum = Vector3.Dot(normal, rigidbodies[i].Velocity - rigidbodies[j].Velocity)
                         * -2.0f * normal * rigidbodies[i].Mass * rigidbodies[j].Mass;
@@ -821,8 +825,9 @@ namespace FinalProject
 
                 for (int j = i + 1; j < transforms2.Count; j++)
                 {
-                    if (colliders2[i].Collides(colliders2[j], ref normal))
-                        numberCollisions++;
+                    if (!colliders2[i].Collides(colliders2[j], ref normal))
+                        continue;
+                    numberCollisions++;
 
                     Vector3 deltaMomentum = Vector3.Dot(normal, rigidbodies2[i].Velocity - rigidbodies2[j].Velocity)
                         * -2.0f * normal * rigidbodies2[i].Mass * rigidbodies2[j].Mass;
@@ -900,8 +905,9 @@ namespace FinalProject
 
                 for (int j = i + 1; j < transforms3.Count; j++)
                 {
-                    if (colliders3[i].Collides(colliders3[j], ref normal))
-                        numberCollisions++;
+                    if (!colliders3[i].Collides(colliders3[j], ref normal))
+                        continue;
+                    numberCollisions++;
 
                     Vector3 deltaMomentum = Vector3.Dot(normal, rigidbodies3[i].Velocity - rigidbodies3[j].Velocity)
                         * -2.0f * normal * rigidbodies3[i].Mass * rigidbodies3[j].Mass;
@@ -979,8 +985,9 @@ namespace FinalProject
 
                 for (int j = i + 1; j < transforms4.Count; j++)
                 {
-                    if (colliders4[i].Collides(colliders4[j], ref normal))
-                        numberCollisions++;
+                    if (!colliders4[i].Collides(colliders4[j], ref normal))
+                        continue;
+                    numberCollisions++;
 
                     Vector3 deltaMomentum = Vector3.Dot(normal, rigidbodies4[i].Velocity - rigidbodies4[j].Velocity)
                         * -2.0f * normal * rigidbodies4[i].Mass * rigidbodies4[j].Mass;
@@ -1058,8 +1065,9 @@ namespace FinalProject
 
                 for (int j = i + 1; j < transforms5.Count; j++)
                 {
-                    if (colliders5[i].Collides(colliders5[j], ref normal))
-                        numberCollisions++;
+                    if (!colliders5[i].Collides(colliders5[j], ref normal))
+                        continue;
+                    numberCollisions++;
 
                     Vector3 deltaMomentum = Vector3.Dot(normal, rigidbodies5[i].Velocity - rigidbodies5[j].Velocity)
                         * -2.0f * normal * rigidbodies5[i].Mass * rigidbodies5[j].Mass;
@@ -1137,8 +1145,9 @@ namespace FinalProject
 
                 for (int j = i + 1; j < transforms6.Count; j++)
                 {
-                    if (colliders6[i].Collides(colliders6[j], ref normal))
-                        numberCollisions++;
+                    if (!colliders6[i].Collides(colliders6[j], ref normal))
+                        continue;
+                    numberCollisions++;
 
                     Vector3 deltaMomentum = Vector3.Dot(normal, rigidbodies6[i].Velocity - rigidbodies6[j].Velocity)
                         * -2.0f * normal * rigidbodies6[i].Mass * rigidbodies6[j].Mass;
@@ -1216,8 +1225,9 @@ namespace FinalProject
 
                 for (int j = i + 1; j < transforms7.Count; j++)
                 {
-                    if (colliders7[i].Collides(colliders7[j], ref normal))
-                        numberCollisions++;
+                    if (!colliders7[i].Collides(colliders7[j], ref normal))
+                        continue;
+                    numberCollisions++;
 
                     Vector3 deltaMomentum = Vector3.Dot(normal, rigidbodies7[i].Velocity - rigidbodies7[j].Velocity)
                         * -2.0f * normal * rigidbodies7[i].Mass * rigidbodies7[j].Mass;
@@ -1295,8 +1305,9 @@ namespace FinalProject
 
                 for (int j = i + 1; j < transforms8.Count; j++)
                 {
-                    if (colliders8[i].Collides(colliders8[j], ref normal))
-                        numberCollisions++;
+                    if (!colliders8[i].Collides(colliders8[j], ref normal))
+                        continue;
+                    numberCollisions++;
 
                     Vector3 deltaMomentum = Vector3.Dot(normal, rigidbodies8[i].Velocity - rigidbodies8[j].Velocity)
                         * -2.0f * normal * rigidbodies8[i].Mass * rigidbodies8[j].Mass;
@@ -1374,8 +1385,9 @@ namespace FinalProject
 
                 for (int j = i + 1; j < transforms9.Count; j++)
                 {
-                    if (colliders9[i].Collides(colliders9[j], ref normal))
-                        numberCollisions++;
+                    if (!colliders9[i].Collides(colliders9[j], ref normal))
+                        continue;
+                    numberCollisions++;
 
                     Vector3 deltaMomentum = Vector3.Dot(normal, rigidbodies9[i].Velocity - rigidbodies9[j].Velocity)
                         * -2.0f * normal * rigidbodies9[i].Mass * rigidbodies9[j].Mass;
@@ -1453,8 +1465,9 @@ namespace FinalProject
 
                 for (int j = i + 1; j < transforms10.Count; j++)
                 {
-                    if (colliders10[i].Collides(colliders10[j], ref normal))
-                        numberCollisions++;
+                    if (!colliders10[i].Collides(colliders10[j], ref normal))
+                        continue;
+                    numberCollisions++;
 
                     Vector3 deltaMomentum = Vector3.Dot(normal, rigidbodies10[i].Velocity - rigidbodies10[j].Velocity)
                         * -2.0f * normal * rigidbodies10[i].Mass * rigidbodies10[j].Mass;
