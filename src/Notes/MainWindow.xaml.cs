@@ -204,6 +204,9 @@ namespace Notes
                 editState = EditStatements.AldreadyCreated;
                 NoteTitleBox.Clear();
                 NoteDiscriptionBox.Clear();
+                // The note still selected is shown again, so a Save after Cancel does not write
+                // the cleared boxes over it.
+                NoteSelected(this, null);
             }
         }
 
