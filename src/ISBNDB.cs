@@ -40,8 +40,10 @@ namespace FinalProject
 
         public MemberBook GetData(String isbn)
         {
-            // Rebuilt from URL on each call, so query parameters never pile up across lookups.
+            // Rebuilt from URL on each call, so query parameters never pile up across lookups; the
+            // fields start empty, so an ISBN with no match keeps nothing from an earlier lookup.
             DETAILS = URL;
+            title = author = description = null;
             DETAILS = DETAILS + "&results=texts&index1=isbn&value1=" + isbn;
             // The reader field is static, so every ISBNDB instance shares it.
             reader = new XmlTextReader(DETAILS);
@@ -57,8 +59,6 @@ namespace FinalProject
                     switch (reader.Name)
                     {
                         case "Title":
-                            // Fields are not reset between calls, so an ISBN with no match keeps
-                            // the author and summary from the previous lookup.
                             title = reader.ReadString();
                             break;
                         case "AuthorsText":
@@ -76,9 +76,9 @@ namespace FinalProject
                     }
                 }
             }
+            reader.Close();
             mb = new MemberBook(0, title, author,"", "", description, 0);
-            // The title stays null only when no Title element was seen in any lookup on this
-            // instance, since it is reset only in the constructor.
+            // The title stays null when this lookup saw no Title element.
             if (mb.Title == null)
             {
                 MessageBox.Show("Cannot populate the book, Please Enter the books information manually");

@@ -59,18 +59,18 @@ namespace FinalProject
             }
         }
         /// <summary>
-        /// Matches on every listed column rather than ItemID, so every identical listing by the
-        /// same member is removed, and a row whose values have changed since loading matches
-        /// nothing.
+        /// Matches the listing's ItemID and every listed column, so only this listing is removed,
+        /// and a row whose values have changed since loading matches nothing.
         /// </summary>
         public static bool DeleteMB(MemberBook mb)
         {
             SqlCeConnection conn = BookStoreConnectionString.GetConnection();
-            string query = "DELETE FROM MemberBookInventory WHERE Title = @Title AND Author = @Author AND ISBNNumber = @ISBNNumber AND " +
+            string query = "DELETE FROM MemberBookInventory WHERE ItemID = @ItemID AND Title = @Title AND Author = @Author AND ISBNNumber = @ISBNNumber AND " +
                 " Description= @Description AND " +
                 " Condition= @Condition AND " +
                 " Price = @Price AND MemberID = @MemberID";
             SqlCeCommand cmd = new SqlCeCommand(query, conn);
+            cmd.Parameters.AddWithValue("@ItemID", mb.ItemID);
             cmd.Parameters.AddWithValue("@Title", mb.Title);
             cmd.Parameters.AddWithValue("@Author", mb.Author);
             cmd.Parameters.AddWithValue("@ISBNNumber", mb.ISBNNumber);
@@ -123,10 +123,9 @@ namespace FinalProject
                         cmd.Parameters.AddWithValue("@NewDescription", newMB.Description);
                         cmd.Parameters.AddWithValue("@NewCondition", newMB.Condition);
                         cmd.Parameters.AddWithValue("@NewPrice", newMB.Price);
-                        cmd.ExecuteNonQuery();
-                        // Set even when no row has that ItemID, because the affected row count is
-                        // not checked.
-                        success = true;
+                        int rows = cmd.ExecuteNonQuery();
+                        // False when no row has that ItemID.
+                        success = rows > 0;
                     }
                     catch (SqlCeException ex)
                     {
@@ -257,6 +256,9 @@ namespace FinalProject
         //this deletes data
          public static void deleteFromList(ListView listView1)
          {
+             // With no item selected there is nothing to delete.
+             if (listView1.SelectedItems.Count == 0)
+                 return;
              try
              {
            
@@ -270,8 +272,6 @@ namespace FinalProject
                    "delete from MemberBookInventory where ItemID=@ItemID  AND CONVERT(NVARCHAR(10), Date, 101) <= DATEADD(DAY, -30, GETDATE())"
                    , con
                     );
-                    // Throws ArgumentOutOfRangeException, which is not caught here, when no item
-                    // is selected.
                     cmd.Parameters.AddWithValue("@ItemID", listView1.SelectedItems[0].SubItems[0].Text);
                     // This @Date parameter does not appear in the SQL text, and column 8 is always
                     // null from the loaders.

@@ -48,6 +48,9 @@ namespace FinalProject
         // delete from list
         public static void deleteFromList(ListView lv)
         {
+            // With no member selected there is nothing to delete.
+            if (lv.SelectedItems.Count == 0)
+                return;
             try
             {
                 // create the connection
@@ -298,9 +301,8 @@ namespace FinalProject
                         cmd.Parameters.AddWithValue("@NewMemberID", newMember.MemberID);
 
                         int i = cmd.ExecuteNonQuery();
-                        // Success is set even when i is 0, so true here does not mean a row with
-                        // that MemberID existed.
-                        result = true;
+                        // False when no row has that MemberID.
+                        result = i > 0;
                     }
                     catch (SqlCeException ex)
                     {
