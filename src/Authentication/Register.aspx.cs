@@ -98,7 +98,7 @@ namespace FinalProject.Authentication
         protected void userEmailVerificationBtn_Click(object sender, EventArgs e)
         {
             //이메일을 보내주는 메시지 객체
-            MailMessage msg = new MailMessage();
+            using MailMessage msg = new MailMessage();
 
             //보내는 주소는 프로젝트 소유자
             msg.From = new MailAddress("verify@community.example");
@@ -121,7 +121,7 @@ namespace FinalProject.Authentication
             Session["userMailAddress"] = userEmail.Text;
 
             //Server-Client SMTP 구현체
-            SmtpClient smtpClient = new SmtpClient("smtp.gmail.com");
+            using SmtpClient smtpClient = new SmtpClient("smtp.gmail.com");
 
             smtpClient.Port = 587;
             smtpClient.EnableSsl = true;

@@ -50,7 +50,7 @@ namespace FinalProject.Page
                     tablecl2.Text = Server.HtmlEncode(writeValforUserName);
                     tablecl2.Width = 200;
                     tablecl2.CssClass = "p-3";
-                    tablecl2.PostBackUrl = "~/WebContent/Page/postListPage.aspx?Page=" + writeValforUserName;
+                    tablecl2.PostBackUrl = "~/WebContent/Page/postListPage.aspx?Page=" + Server.UrlEncode(writeValforUserName);
 
                     Label tablecl3 = new Label();
                     tablecl3.Text = Server.HtmlEncode(writeValforUserID);

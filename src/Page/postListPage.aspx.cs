@@ -100,7 +100,7 @@ namespace FinalProject.Page
                         //한번 돌면서 각 게시글의 정보를 가져온다.
                         LinkButton linkButton = new LinkButton();
                         linkButton.Text = Server.HtmlEncode(postReader["communityPostName"].ToString());
-                        linkButton.PostBackUrl = "postReadPage.aspx?Page=" + communityNameForQuery + "&PostCode=" + postReader["communityPostCode"].ToString();
+                        linkButton.PostBackUrl = "postReadPage.aspx?Page=" + Server.UrlEncode(communityNameForQuery) + "&PostCode=" + postReader["communityPostCode"].ToString();
 
                         TableCell tablecl1 = new TableCell();
                         tablecl1.Controls.Add(linkButton);
@@ -137,7 +137,7 @@ namespace FinalProject.Page
         {
             //글쓰기 페이지로 넘어가는 버튼 클릭시 글쓰기 페이지로 이전에 본 게시판이 쿼리스트링 되어 이동합니다.
             String communityNameForQuery = Request.QueryString["Page"];
-            Response.Redirect("~/WebContent/Page/postWritePage.aspx?Page=" + communityNameForQuery);
+            Response.Redirect("~/WebContent/Page/postWritePage.aspx?Page=" + Server.UrlEncode(communityNameForQuery));
         }
     }
 }

@@ -20,6 +20,7 @@ namespace FinalProject.Page
             if (String.IsNullOrEmpty(queryPage))
             {
                 Response.Write("<script>alert('해당하는 커뮤니티를 찾을 수 없습니다.');location.href='indexPage.aspx';</script>");
+                return;
             }
 
             try
@@ -107,12 +108,14 @@ namespace FinalProject.Page
                 {
                     title.Text = HttpUtility.HtmlEncode(sqlDataReader["communityPostName"].ToString());
                     userID.Text = HttpUtility.HtmlEncode(sqlDataReader["communityPostUser"].ToString());
-                    viewCount.Text = (int.Parse(sqlDataReader["communityPostView"].ToString()) + 1).ToString();
+                    // 게시글을 연 요청만 조회수를 올린다(추천, 댓글 등의 포스트백은 세지 않는다)
+                    viewCount.Text = (int.Parse(sqlDataReader["communityPostView"].ToString()) + (IsPostBack ? 0 : 1)).ToString();
                     recommandCount.Text = sqlDataReader["communityPostRecommand"].ToString();
                     postTime.Text = HttpUtility.HtmlEncode(sqlDataReader["communityPostTime"].ToString());
                     content.Text = HttpUtility.HtmlEncode(sqlDataReader["communityPostContent"].ToString());
 
-                    viewCountIncrease(queryPostCode);
+                    if (!IsPostBack)
+                        viewCountIncrease(queryPostCode);
                 }
                 else
                 {
@@ -185,7 +188,7 @@ namespace FinalProject.Page
                     commentRemoveBtn.Text = "X";
                     commentRemoveBtn.CssClass = "btn btn-danger";
                     commentRemoveBtn.Style.Add("float", "right");
-                    commentRemoveBtn.PostBackUrl = "~/WebContent/editPass/editPass.aspx?Page=" + queryPage + "&PostCode=" + queryPostCode + "&CommentCode=" + sqlDataReader["commentCode"] + "&Mode=commentRemove";
+                    commentRemoveBtn.PostBackUrl = "~/WebContent/editPass/editPass.aspx?Page=" + Server.UrlEncode(queryPage) + "&PostCode=" + Server.UrlEncode(queryPostCode) + "&CommentCode=" + sqlDataReader["commentCode"] + "&Mode=commentRemove";
 
                     div.Controls.Add(labelUser);
                     div.Controls.Add(labelComment);
@@ -338,7 +341,7 @@ namespace FinalProject.Page
                 Response.Write("<script>alert('해당하는 커뮤니티를 찾을 수 없습니다.');location.href='indexPage.aspx';</script>");
             }
 
-            Response.Redirect("/WebContent/Page/postListPage.aspx?Page=" + queryPage);
+            Response.Redirect("/WebContent/Page/postListPage.aspx?Page=" + Server.UrlEncode(queryPage));
         }
 
 
@@ -351,11 +354,11 @@ namespace FinalProject.Page
 
                 if (e.CommandArgument.Equals("edit"))
                 {
-                    Response.Redirect("/WebContent/editPass/editPass.aspx?Page=" + queryPage + "&PostCode=" + queryPostCode + "&Mode=edit");
+                    Response.Redirect("/WebContent/editPass/editPass.aspx?Page=" + Server.UrlEncode(queryPage) + "&PostCode=" + Server.UrlEncode(queryPostCode) + "&Mode=edit");
                 }
                 else if(e.CommandArgument.Equals("remove"))
                 {
-                    Response.Redirect("/WebContent/editPass/editPass.aspx?Page=" + queryPage + "&PostCode=" + queryPostCode + "&Mode=remove");
+                    Response.Redirect("/WebContent/editPass/editPass.aspx?Page=" + Server.UrlEncode(queryPage) + "&PostCode=" + Server.UrlEncode(queryPostCode) + "&Mode=remove");
                 }
             }
         }

@@ -15,6 +15,7 @@ namespace FinalProject.Page
             if (String.IsNullOrEmpty(queryPage))
             {
                 Response.Write("<script>alert('해당하는 커뮤니티를 찾을 수 없습니다.');location.href='indexPage.aspx';</script>");
+                return;
             }
 
             //  커뮤니티 명 표시
@@ -158,7 +159,7 @@ namespace FinalProject.Page
         {
             string queryPage = Request.QueryString["Page"];
 
-            Response.Redirect("~/WebContent/Page/postListPage.aspx?Page=" + queryPage);
+            Response.Redirect("~/WebContent/Page/postListPage.aspx?Page=" + Server.UrlEncode(queryPage));
         }
 
         protected void writeBtn_Click(object sender, EventArgs e)

@@ -146,7 +146,7 @@ namespace FinalProject.Tests
                 b.Get("/WebContent/Page/indexPage.aspx");
                 b.Click("searchBtn", ("searchTB", "게시판"));
                 Assert.Contains("communitySearchPage.aspx?Keyword=", b.Url);
-                string[] found = Regex.Matches(b.Html, "postListPage.aspx\\?Page=([^&]*)&quot;").Select(m => m.Groups[1].Value).ToArray();
+                string[] found = Regex.Matches(b.Html, "postListPage.aspx\\?Page=([^&]*)&quot;").Select(m => HttpUtility.UrlDecode(m.Groups[1].Value)).ToArray();
                 Assert.Equal(new[] { Free, Questions }, found);
                 // The links post back through the page's script, which must be served.
                 string script = WebUtility.HtmlDecode(Regex.Match(b.Html, "src=\"(/WebResource.axd[^\"]*)\"").Groups[1].Value);

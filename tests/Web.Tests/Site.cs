@@ -6,7 +6,6 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
-using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
 using Xunit;
@@ -94,9 +93,7 @@ namespace FinalProject.Tests
             this.site = site;
             SocketsHttpHandler handler = new SocketsHttpHandler
             {
-                CookieContainer = new CookieContainer(),
-                // The site writes Korean query values into Location unescaped, as UTF-8.
-                ResponseHeaderEncodingSelector = (name, request) => Encoding.UTF8
+                CookieContainer = new CookieContainer()
             };
             client = new HttpClient(handler) { Timeout = TimeSpan.FromMinutes(2) };
         }

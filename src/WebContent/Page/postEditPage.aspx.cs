@@ -143,7 +143,7 @@ namespace FinalProject.WebContent.Page
         protected void cancelBtn_Click(object sender, EventArgs e)
         {
             string communityPage = Request.QueryString["Page"];
-            Response.Redirect("~/WebContent/Page/postListPage.aspx?Page="+communityPage);
+            Response.Redirect("~/WebContent/Page/postListPage.aspx?Page=" + Server.UrlEncode(communityPage));
         }
 
         protected void writeBtn_Click(object sender, EventArgs e)

@@ -29,7 +29,11 @@ namespace FinalProject.WebContent.editPass
                 cmdSel.Parameters.AddWithValue("@commentCode", commentCode);
                 cmdSel.ExecuteNonQuery();
                 SqlDataReader reader = cmdSel.ExecuteReader();
-                reader.Read();
+                if (!reader.Read()) //없는 댓글
+                {
+                    Response.Write("<script>alert('잘못된 접근입니다');location.href='" + readPage + "';</script>");
+                    return;
+                }
                 if (reader["commentAuth"].Equals("user")) //CODE 로그인유저
                 {
                     if (!User.Identity.IsAuthenticated)
@@ -99,7 +103,7 @@ namespace FinalProject.WebContent.editPass
                             {
                                 //수정 페이지가 확인하도록 수정이 허락된 글을 기억한다
                                 Session["editPostCode"] = postCode;
-                                Response.Redirect("/WebContent/Page/postEditPage.aspx?Page=" + communityPage + "&PostCode=" + postCode);
+                                Response.Redirect("/WebContent/Page/postEditPage.aspx?Page=" + Server.UrlEncode(communityPage) + "&PostCode=" + Server.UrlEncode(postCode));
                             }
                             else if (mode.Equals("remove"))
                             {
@@ -175,7 +179,7 @@ namespace FinalProject.WebContent.editPass
                     if (PasswordHash.Verify(this.password.Text, reader["communityPostPassword"]))
                     {
                         Session["editPostCode"] = postCode;
-                        Response.Redirect("/WebContent/Page/postEditPage.aspx?Page=" + communityPage + "&PostCode=" + postCode);
+                        Response.Redirect("/WebContent/Page/postEditPage.aspx?Page=" + Server.UrlEncode(communityPage) + "&PostCode=" + Server.UrlEncode(postCode));
                     }
                     else
                     {
