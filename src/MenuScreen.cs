@@ -181,6 +181,7 @@ namespace FinalProject
             // Only controller one navigates. Other controllers are read only to decide which
             // options they unlock.
             GamePadState controller = GamePad.GetState(PlayerIndex.One);
+            // An A still held after it was acted on is read as let go (B and the sticks stay).
             if (controller.Buttons.A == ButtonState.Released)
                 aHandled = false;
             else if (aHandled)
