@@ -113,7 +113,8 @@ namespace FinalProject.Tests
                 Hero hero = run.Heroes[0];
                 for (int i = 0; i < 4; i++)
                     hero.heroDeath();
-                run.Frames(200);
+                // Back after 80 frames, inside the 100 frames of shield that the death gives.
+                run.Frames(90);
                 Assert.Equal(0, hero.GetLives());
                 Assert.True(hero.inDrawSet);
                 Assert.Equal("inKelvinMode", run.Screen);
