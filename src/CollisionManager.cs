@@ -90,55 +90,55 @@ namespace FinalProject
                 }
             }
             //Do the bullets
-            BulletParent[] temp;
+            BulletParent[] bullets;
                 
             // Only the current weapon's bullets are tested, and only the ones in the draw set.
-            temp = ourHero.GetWeapon().GetBullets();
+            bullets = ourHero.GetWeapon().GetBullets();
 
-            for (int s = 0; s < temp.Length; s++)
+            for (int s = 0; s < bullets.Length; s++)
             {
-                if (temp[s].inDrawSet)
+                if (bullets[s].inDrawSet)
                 {
                     // Each bullet checks its own cell and the eight around it, so any enemy within
                     // one cell of the bullet is reached.
-                    int q = (int)temp[s].CenterX / 4;
-                    int r = (int)temp[s].CenterY / 4;
+                    int q = (int)bullets[s].CenterX / 4;
+                    int r = (int)bullets[s].CenterY / 4;
 
 
                     //compare to Grid[i,j]
-                    BulletCompare(temp[s], q, r);
+                    BulletCompare(bullets[s], q, r);
                     if (q - 1 >= 0 && r - 1 >= 0)
                     {
-                        BulletCompare(temp[s], q - 1, r - 1);
+                        BulletCompare(bullets[s], q - 1, r - 1);
                     }
                     if (r - 1 >= 0)
                     {
-                        BulletCompare(temp[s], q, r - 1);
+                        BulletCompare(bullets[s], q, r - 1);
                     }
                     if (q + 1 < 24 && r - 1 >= 0)
                     {
-                        BulletCompare(temp[s], q + 1, r - 1);
+                        BulletCompare(bullets[s], q + 1, r - 1);
                     }
                     if (q + 1 < 24)
                     {
-                        BulletCompare(temp[s], q + 1, r);
+                        BulletCompare(bullets[s], q + 1, r);
                     }
                     if (q + 1 < 24 && r + 1 < 13)
                     {
-                        BulletCompare(temp[s], q + 1, r + 1);
+                        BulletCompare(bullets[s], q + 1, r + 1);
                     }
                     if (r + 1 < 13)
                     {
 
-                        BulletCompare(temp[s], q, r + 1);
+                        BulletCompare(bullets[s], q, r + 1);
                     }
                     if (q - 1 >= 0 && r + 1 < 13)
                     {
-                        BulletCompare(temp[s], q - 1, r + 1);
+                        BulletCompare(bullets[s], q - 1, r + 1);
                     }
                     if (q - 1 >= 0)
                     {
-                        BulletCompare(temp[s], q - 1, r);
+                        BulletCompare(bullets[s], q - 1, r);
                     }
                 }
             }

@@ -186,16 +186,16 @@ namespace FinalProject
             {
                 // Every drawn bullet of every hero is tested against every drawn enemy. A single
                 // bullet can therefore score on several enemies in the same frame.
-                BulletParent[] tempB1 = theHero[j].GetWeapon().GetBullets();
-                for (int k = 0; k < tempB1.Length; k++)
+                BulletParent[] bullets = theHero[j].GetWeapon().GetBullets();
+                for (int k = 0; k < bullets.Length; k++)
                 {
-                    if (tempB1[k].inDrawSet)
+                    if (bullets[k].inDrawSet)
                     {
                         foreach (Enemy g in listEnemySet)
                         {
                             if (g.inDrawSet)
                             {
-                                bool b = g.BulletCollide(tempB1[k]); // if theres a collision, i.e. the hero shoots at the enemy with the blaster shot, the enemy will "blow up"
+                                bool b = g.BulletCollide(bullets[k]); // if theres a collision, i.e. the hero shoots at the enemy with the blaster shot, the enemy will "blow up"
                                 // Particles and points are awarded when BulletCollide returns
                                 // false. Points go to the hero who owns the bullet.
                                 if (b != true) // makes sure the bullet interacts when it exists and there is no "blink exist"
@@ -210,16 +210,16 @@ namespace FinalProject
                 // Special bullets are tested only while this hero's bomb timer is above zero.
                 if (theHero[j].GetBombTimer() > 0)
                 {
-                    BulletParent[] tempB3 = theHero[j].GetSpecial().GetBullets();
-                    for (int s = 0; s < tempB3.Length; s++)
+                    BulletParent[] specialBullets = theHero[j].GetSpecial().GetBullets();
+                    for (int s = 0; s < specialBullets.Length; s++)
                     {
-                        if (tempB3[s].inDrawSet)
+                        if (specialBullets[s].inDrawSet)
                         {
                             foreach (Enemy g in listEnemySet)
                             {
                                 if (g.inDrawSet)
                                 {
-                                    bool b = g.BulletCollide(tempB3[s]); // if theres a collision, i.e. the hero hits the enemy with the special, the enemy will "blow up"
+                                    bool b = g.BulletCollide(specialBullets[s]); // if theres a collision, i.e. the hero hits the enemy with the special, the enemy will "blow up"
                                     if (b != true) // makes sure the bullet interacts when it exists and there is no "blink exist"
                                     {
                                         getParticles(g);
@@ -561,25 +561,25 @@ namespace FinalProject
         Vector2 ninePos18 = new Vector2(90.0f, 54.0f);
         Vector2 ninePos19 = new Vector2(95.0f, 54.0f);
 
-        Vector2 TenPos1 = new Vector2(5.0f, 2.0f);
-        Vector2 TenPos2 = new Vector2(10.0f, 2.0f);
-        Vector2 TenPos3 = new Vector2(15.0f, 2.0f);
-        Vector2 TenPos4 = new Vector2(20.0f, 2.0f);
-        Vector2 TenPos5 = new Vector2(25.0f, 2.0f);
-        Vector2 TenPos6 = new Vector2(30.0f, 2.0f);
-        Vector2 TenPos7 = new Vector2(35.0f, 2.0f);
-        Vector2 TenPos8 = new Vector2(40.0f, 2.0f);
-        Vector2 TenPos9 = new Vector2(45.0f, 2.0f);
-        Vector2 TenPos10 = new Vector2(50.0f, 2.0f);
-        Vector2 TenPos11 = new Vector2(55.0f, 2.0f);
-        Vector2 TenPos12 = new Vector2(60.0f, 2.0f);
-        Vector2 TenPos13 = new Vector2(65.0f, 2.0f);
-        Vector2 TenPos14 = new Vector2(70.0f, 2.0f);
-        Vector2 TenPos15 = new Vector2(75.0f, 2.0f);
-        Vector2 TenPos16 = new Vector2(80.0f, 2.0f);
-        Vector2 TenPos17 = new Vector2(85.0f, 2.0f);
-        Vector2 TenPos18 = new Vector2(90.0f, 2.0f);
-        Vector2 TenPos19 = new Vector2(95.0f, 2.0f);
+        Vector2 tenPos1 = new Vector2(5.0f, 2.0f);
+        Vector2 tenPos2 = new Vector2(10.0f, 2.0f);
+        Vector2 tenPos3 = new Vector2(15.0f, 2.0f);
+        Vector2 tenPos4 = new Vector2(20.0f, 2.0f);
+        Vector2 tenPos5 = new Vector2(25.0f, 2.0f);
+        Vector2 tenPos6 = new Vector2(30.0f, 2.0f);
+        Vector2 tenPos7 = new Vector2(35.0f, 2.0f);
+        Vector2 tenPos8 = new Vector2(40.0f, 2.0f);
+        Vector2 tenPos9 = new Vector2(45.0f, 2.0f);
+        Vector2 tenPos10 = new Vector2(50.0f, 2.0f);
+        Vector2 tenPos11 = new Vector2(55.0f, 2.0f);
+        Vector2 tenPos12 = new Vector2(60.0f, 2.0f);
+        Vector2 tenPos13 = new Vector2(65.0f, 2.0f);
+        Vector2 tenPos14 = new Vector2(70.0f, 2.0f);
+        Vector2 tenPos15 = new Vector2(75.0f, 2.0f);
+        Vector2 tenPos16 = new Vector2(80.0f, 2.0f);
+        Vector2 tenPos17 = new Vector2(85.0f, 2.0f);
+        Vector2 tenPos18 = new Vector2(90.0f, 2.0f);
+        Vector2 tenPos19 = new Vector2(95.0f, 2.0f);
 
 
         /// <summary>
@@ -651,25 +651,25 @@ namespace FinalProject
         private void SpawnPattern10(Hero theHero)
         {
             //y = 2
-            SpawnEnemy(TenPos1, theHero);
-            SpawnEnemy(TenPos2, theHero);
-            SpawnEnemy(TenPos3, theHero);
-            SpawnEnemy(TenPos4, theHero);
-            SpawnEnemy(TenPos5, theHero);
-            SpawnEnemy(TenPos6, theHero);
-            SpawnEnemy(TenPos7, theHero);
-            SpawnEnemy(TenPos8, theHero);
-            SpawnEnemy(TenPos9, theHero);
-            SpawnEnemy(TenPos10, theHero);
-            SpawnEnemy(TenPos11, theHero);
-            SpawnEnemy(TenPos12, theHero);
-            SpawnEnemy(TenPos13, theHero);
-            SpawnEnemy(TenPos14, theHero);
-            SpawnEnemy(TenPos15, theHero);
-            SpawnEnemy(TenPos16, theHero);
-            SpawnEnemy(TenPos17, theHero);
-            SpawnEnemy(TenPos18, theHero);
-            SpawnEnemy(TenPos19, theHero);
+            SpawnEnemy(tenPos1, theHero);
+            SpawnEnemy(tenPos2, theHero);
+            SpawnEnemy(tenPos3, theHero);
+            SpawnEnemy(tenPos4, theHero);
+            SpawnEnemy(tenPos5, theHero);
+            SpawnEnemy(tenPos6, theHero);
+            SpawnEnemy(tenPos7, theHero);
+            SpawnEnemy(tenPos8, theHero);
+            SpawnEnemy(tenPos9, theHero);
+            SpawnEnemy(tenPos10, theHero);
+            SpawnEnemy(tenPos11, theHero);
+            SpawnEnemy(tenPos12, theHero);
+            SpawnEnemy(tenPos13, theHero);
+            SpawnEnemy(tenPos14, theHero);
+            SpawnEnemy(tenPos15, theHero);
+            SpawnEnemy(tenPos16, theHero);
+            SpawnEnemy(tenPos17, theHero);
+            SpawnEnemy(tenPos18, theHero);
+            SpawnEnemy(tenPos19, theHero);
         }
 
         float X;

@@ -194,7 +194,7 @@ namespace FinalProject
                 int sum = 40 + (level*4);
                 int randomWhichPattern = rand.Next(sum);
                 int enemyType = 0;
-                int amountOfSpawns = 0;
+                int enemyCost = 0;
                 int pattern = 0;
                 int toAdd = 0;
 
@@ -264,52 +264,52 @@ namespace FinalProject
                 if (whichEnemy < 2)
                 {
                     enemyType = 1;
-                    amountOfSpawns = 50;
+                    enemyCost = 50;
                 }
                 else if (whichEnemy < 15)
                 {
                     enemyType = 2;
-                    amountOfSpawns = 25;
+                    enemyCost = 25;
                 }
                 else if (whichEnemy < 20)
                 {
                     enemyType = 3;
-                    amountOfSpawns = 0;
+                    enemyCost = 0;
                 }
                 else if (whichEnemy < 35)
                 {
                     enemyType = 4;
-                    amountOfSpawns = 20;
+                    enemyCost = 20;
                 }
                 else if (whichEnemy < 55)
                 {
                     enemyType = 5;
-                    amountOfSpawns = 30;
+                    enemyCost = 30;
                 }
 
                 else if (whichEnemy < 65)
                 {
                     enemyType = 6;
-                    amountOfSpawns = 15;
+                    enemyCost = 15;
                 }
                 else if (whichEnemy < 75)
                 {
                     enemyType = 7;
-                    amountOfSpawns = 15;
+                    enemyCost = 15;
                 }
                 else if (whichEnemy < 80)
                 {
                     enemyType = 8;
-                    amountOfSpawns = 30;
+                    enemyCost = 30;
                 }
                 else
                 {
                     enemyType = 9;
-                    amountOfSpawns = 15;
+                    enemyCost = 15;
                 }
                 // A swarm's base cost is 0, so its waveCost is always 0. Its charge comes from the
                 // flat 50 deducted in case 3.
-                waveCost = amountOfSpawns*toAdd;
+                waveCost = enemyCost*toAdd;
                 // This is a strict comparison, so a wave costing exactly the remaining points is
                 // rejected.
                 if (waveCost < pointsLeft)

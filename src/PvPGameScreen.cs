@@ -160,18 +160,18 @@ namespace FinalProject
 
             //Checks if it is time to Respawn or gameOver
             totalLives = 0;
-            int oneLiveLeft = 0;
+            int heroesWithLives = 0;
             for (int i = 0; i < numPlayers; i++)
             {
                 totalLives += ourHeros[i].Update();
                 if (ourHeros[i].GetLives() > 0)
                 {
-                    oneLiveLeft += 1;
+                    heroesWithLives += 1;
                 }
             }
             // Once at most one hero has lives left, the game ends after timeTillGameOver frames.
             // The timer never resets, so a later respawn does not cancel it.
-            if(oneLiveLeft <= 1)
+            if(heroesWithLives <= 1)
             {
                 gameOverTimer += 1;
                 if (gameOverTimer >= timeTillGameOver)
@@ -205,7 +205,6 @@ namespace FinalProject
 
                         if (overlap > 0)
                         {
-                            overlap = overlap * 1;
                             ourHeros[pl].Center = ourHeros[pl].Center - Dir * overlap;
                             ourHeros[pl].shield.Center = ourHeros[pl].Center;
                             ourHeros[pl].SuperShield.Center = ourHeros[pl].Center;
@@ -241,24 +240,24 @@ namespace FinalProject
                 // but not obstacles.
                 if (ourHeros[i].GetBombTimer() > 0) //If a bomb is active
                 {
-                    BulletParent[] holdBulletF = ourHeros[i].GetSpecial().GetBullets();
+                    BulletParent[] specialBullets = ourHeros[i].GetSpecial().GetBullets();
                     // Only bullets still in the draw set count. A killed bullet cannot hit twice.
-                    for (int j = 0; j < holdBulletF.Length; j++)
+                    for (int j = 0; j < specialBullets.Length; j++)
                     {
-                        if (holdBulletF[j].inDrawSet)
+                        if (specialBullets[j].inDrawSet)
                         {
                             for (int otherHero = 0; otherHero < ourHeros.Length; otherHero++)
                             {
-                                if (ourHeros[otherHero].inDrawSet && i != otherHero && holdBulletF[j].Collided(ourHeros[otherHero]))
+                                if (ourHeros[otherHero].inDrawSet && i != otherHero && specialBullets[j].Collided(ourHeros[otherHero]))
                                 {
                                     //Particle Effect
-                                    ParticleExplode.Center = holdBulletF[j].Center;
+                                    ParticleExplode.Center = specialBullets[j].Center;
                                     ParticleExplode.DefaultColor = Color.Yellow;
                                     ParticleExplode.Explode(10);
                                     ParticleExplode.DefaultColor = Color.White;
                                     ParticleExplode.Explode(10);
 
-                                    holdBulletF[j].Kill();
+                                    specialBullets[j].Kill();
                                     if (!ourHeros[otherHero].ShieldOn())
                                     { //if this hero doesn't have shield on, decress hp by 1
                                         ourHeros[otherHero].Hp -= 1;
@@ -274,38 +273,38 @@ namespace FinalProject
                         }
                     }
                 }
-                BulletParent[] holdBullet = ourHeros[i].GetWeapon().GetBullets();
-                for (int j = 0; j < holdBullet.Length; j++)
+                BulletParent[] bullets = ourHeros[i].GetWeapon().GetBullets();
+                for (int j = 0; j < bullets.Length; j++)
                 {
-                    if (holdBullet[j].inDrawSet)
+                    if (bullets[j].inDrawSet)
                     {
                         // A bullet killed by an obstacle is still tested against heroes in the
                         // same frame, so it can hit a hero on the killing frame.
                         foreach (Obstacle hold in listObstacles)
                         {
-                            if (hold.Collided(holdBullet[j]))
+                            if (hold.Collided(bullets[j]))
                             {
-                                ParticleExplode.Center = holdBullet[j].Center;
+                                ParticleExplode.Center = bullets[j].Center;
                                 ParticleExplode.DefaultColor = Color.Yellow;
                                 ParticleExplode.Explode(10);
                                 ParticleExplode.DefaultColor = Color.White;
                                 ParticleExplode.Explode(10);
 
-                                holdBullet[j].Kill();
+                                bullets[j].Kill();
                             }
                         }
                         for (int hero = 0; hero < ourHeros.Length; hero++)
                         {
                             // A hero is never hurt by their own bullets.
-                            if (ourHeros[hero].inDrawSet && holdBullet[j].Collided(ourHeros[hero]) && hero != i)
+                            if (ourHeros[hero].inDrawSet && bullets[j].Collided(ourHeros[hero]) && hero != i)
                             {
-                                ParticleExplode.Center = holdBullet[j].Center;
+                                ParticleExplode.Center = bullets[j].Center;
                                 ParticleExplode.DefaultColor = Color.Yellow;
                                 ParticleExplode.Explode(10);
                                 ParticleExplode.DefaultColor = Color.White;
                                 ParticleExplode.Explode(10);
 
-                                holdBullet[j].Kill();
+                                bullets[j].Kill();
                                 // A shield absorbs the whole 1-point hit, but the bullet is still
                                 // removed.
                                 if (!ourHeros[hero].ShieldOn())

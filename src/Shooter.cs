@@ -49,33 +49,31 @@ namespace FinalProject
                 shootCounter = 0;
                 // -1 means no candidate has been found yet. Real distances are never negative, so
                 // -1 cannot match one.
-                float SmallestZ = -1;
-                int holder = 0;
+                float smallestDistance = -1;
+                int nearest = 0;
                 for (int i = 0; i < ourHero.Length; i++)
                 {
                     if (ourHero[i].inDrawSet == true)
                     {
                         Vector2 aimPoint = this.Center - ourHero[i].Center; //Vector between points
-                        // Only the comparison matters here, and the value holds the plain length,
-                        // not its square.
-                        float Zsqrd = aimPoint.Length();
+                        float distance = aimPoint.Length();
 
 
-                        if (SmallestZ == -1 || Zsqrd < SmallestZ)
+                        if (smallestDistance == -1 || distance < smallestDistance)
                         {
-                            SmallestZ = Zsqrd;
-                            holder = i;
+                            smallestDistance = distance;
+                            nearest = i;
                             theShot.FrontDirection = -aimPoint;
                         }
                         
                     }
 
                 }
-                // If no hero is in the draw set, holder stays 0. This check stops a shot at a hero
+                // If no hero is in the draw set, nearest stays 0. This check stops a shot at a hero
                 // who is off screen.
-                if(ourHero[holder].inDrawSet == true)
+                if(ourHero[nearest].inDrawSet == true)
                 {
-                    Shoot(ourHero[holder]);
+                    Shoot(ourHero[nearest]);
                 }
             }
 

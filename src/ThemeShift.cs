@@ -15,7 +15,7 @@ namespace FinalProject
         int pulse;
         int ticks;
         XNACS1Rectangle screenCover;
-        byte divide = 8;
+        byte fadeStep = 8;
 
         Vector2 worldCenter = new Vector2(50, 28.125f);//camera.....I really need to clean class structures
 
@@ -80,7 +80,7 @@ namespace FinalProject
                 // call.
                 pulse++;
                 // Dropping the wormhole texture leaves a plain DimGray square for the fade steps.
-                screenCover.Texture = (null);
+                screenCover.Texture = null;
                 screenCover.Color = Color.DimGray;
                 return;
             }
@@ -88,7 +88,7 @@ namespace FinalProject
             {
                 // Fourteen fade steps take 8 alpha each, 112 in all, so DimGray's alpha goes from
                 // 255 to 143 and the byte cast never wraps.
-                Color updateNew = new Color(screenCover.Color, (byte)(screenCover.Color.A - divide));
+                Color updateNew = new Color(screenCover.Color, (byte)(screenCover.Color.A - fadeStep));
                 screenCover.Color = updateNew;
                 pulse++;
                 return;
