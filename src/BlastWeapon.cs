@@ -26,7 +26,7 @@ namespace FinalProject
             {
                 // Each bullet gets an offset 0.33 larger than the one before: 0.33, 0.66, up to
                 // about 19.8 for the sixtieth.
-                xTransform += (float)33 / 100;
+                xTransform += 0.33f;
                 bullets[i] = new BlastBullet(xTransform, allObjects);
             }
             bulletNumber = 0;

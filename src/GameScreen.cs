@@ -134,7 +134,6 @@ namespace FinalProject
             }
             if(ourThemeShift.returnActive())
             {
-                int hero = generateWeapons.returnHeroThatPicksUp();
                 ourThemeShift.Shift(curTheme, lvlGen, ourHeros);
             }
             else

@@ -32,11 +32,10 @@ namespace FinalProject
 
             Vector2 sideVector = new Vector2(TheFrontDirection.Y, -TheFrontDirection.X);
             Vector2 newFront;
-            newFront =new Vector2();
 
-            double thetaMax = Math.PI / 18;
+            double thetaMax = Math.PI * spreadDegree / 180;
 
-            // Tan of pi/18 (10 degrees) is about 0.176, the largest sideways share of the
+            // Tan of spreadDegree (10 degrees) is about 0.176, the largest sideways share of the
             // direction.
             double maxXDistance = Math.Tan(thetaMax);
             float v = XNACS1Base.RandomFloat();
