@@ -19,15 +19,13 @@ namespace FinalProject
     {
         /// <summary>
         /// The options that you can be on.
+        /// The caller receives these values as ints, so the order sets the numbers:
+        /// Singleplayer 0, Coop2player to Coop4player 1 to 3, PvP2player to PvP4player 4 to 6,
+        /// KelvinMode 7, ExitGame 8. Cooperative and PvP are only menu positions, and DoNothing
+        /// means no choice was made this frame. Reordering the list changes what the caller
+        /// receives.
         /// </summary>
         private enum GameType{ Singleplayer=0, Coop2player, Coop3player, Coop4player,
-            /// <summary>
-            /// The caller receives these values as ints, so the order sets the numbers:
-            /// Singleplayer 0, Coop2player to Coop4player 1 to 3, PvP2player to PvP4player 4 to 6,
-            /// KelvinMode 7, ExitGame 8. Cooperative and PvP are only menu positions, and DoNothing
-            /// means no choice was made this frame. Reordering the list changes what the caller
-            /// receives.
-            /// </summary>
             PvP2player, PvP3player, PvP4player, KelvinMode, ExitGame, Cooperative, PvP, DoNothing };
         //default is singleplayer
 
