@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 namespace FinalProject
 {
@@ -51,7 +50,7 @@ namespace FinalProject
 			// control and attached to the new one. This keeps exactly one subscription per
 			// control. The designer's assignment in InitializeComponent is what first wires
 			// btnDealer_Click.
-			[MethodImpl(MethodImplOptions.Synchronized)] set {
+			set {
 				if (_btnDealer != null) {
 					_btnDealer.Click -= btnDealer_Click;
 				}
@@ -67,7 +66,7 @@ namespace FinalProject
 			get {
 				return _lblInstructions2;
 			}
-			[MethodImpl(MethodImplOptions.Synchronized)] set {
+			set {
 				_lblInstructions2 = value;
 			}
 		}
@@ -77,7 +76,7 @@ namespace FinalProject
 			get {
 				return _lblInstructions;
 			}
-			[MethodImpl(MethodImplOptions.Synchronized)] set {
+			set {
 				_lblInstructions = value;
 			}
 		}
@@ -89,7 +88,7 @@ namespace FinalProject
 			}
 			// Same rewiring as btnDealer: the Click handler follows whichever control is currently
 			// assigned.
-			[MethodImpl(MethodImplOptions.Synchronized)] set {
+			set {
 				if (_btnStop != null) {
 					_btnStop.Click -= btnStop_Click;
 				}
@@ -106,7 +105,7 @@ namespace FinalProject
 				return _lblDealerPokerValue;
 			}
 			// Same rewiring pattern. The attached handler has an empty body.
-			[MethodImpl(MethodImplOptions.Synchronized)] set {
+			set {
 				if (_lblDealerPokerValue != null) {
 					_lblDealerPokerValue.Click -= lblDealerPokerValue_Click;
 				}
@@ -122,7 +121,7 @@ namespace FinalProject
 			get {
 				return _lblPlayerPokerValue;
 			}
-			[MethodImpl(MethodImplOptions.Synchronized)] set {
+			set {
 				_lblPlayerPokerValue = value;
 			}
 		}
@@ -132,7 +131,7 @@ namespace FinalProject
 			get {
 				return _pbxDealerCard5;
 			}
-			[MethodImpl(MethodImplOptions.Synchronized)] set {
+			set {
 				_pbxDealerCard5 = value;
 			}
 		}
@@ -144,13 +143,13 @@ namespace FinalProject
 			}
 			// Same rewiring pattern for the second dealer card box. The attached handler has an
 			// empty body.
-			[MethodImpl(MethodImplOptions.Synchronized)] set {
+			set {
 				if (_pbxDealerCard2 != null) {
-					_pbxDealerCard2.Click -= PictureBox1_Click;
+					_pbxDealerCard2.Click -= pbxDealerCard2_Click;
 				}
 				_pbxDealerCard2 = value;
 				if (_pbxDealerCard2 != null) {
-					_pbxDealerCard2.Click += PictureBox1_Click;
+					_pbxDealerCard2.Click += pbxDealerCard2_Click;
 				}
 			}
 		}
@@ -160,7 +159,7 @@ namespace FinalProject
 			get {
 				return _pbxDealerCard3;
 			}
-			[MethodImpl(MethodImplOptions.Synchronized)] set {
+			set {
 				_pbxDealerCard3 = value;
 			}
 		}
@@ -170,7 +169,7 @@ namespace FinalProject
 			get {
 				return _pbxDealerCard4;
 			}
-			[MethodImpl(MethodImplOptions.Synchronized)] set {
+			set {
 				_pbxDealerCard4 = value;
 			}
 		}
@@ -180,7 +179,7 @@ namespace FinalProject
 			get {
 				return _pbxDealerCard1;
 			}
-			[MethodImpl(MethodImplOptions.Synchronized)] set {
+			set {
 				_pbxDealerCard1 = value;
 			}
 		}
@@ -190,7 +189,7 @@ namespace FinalProject
 			get {
 				return _pbxPlayerCard1;
 			}
-			[MethodImpl(MethodImplOptions.Synchronized)] set {
+			set {
 				_pbxPlayerCard1 = value;
 			}
 		}
@@ -200,7 +199,7 @@ namespace FinalProject
 			get {
 				return _pbxPlayerCard2;
 			}
-			[MethodImpl(MethodImplOptions.Synchronized)] set {
+			set {
 				_pbxPlayerCard2 = value;
 			}
 		}
@@ -210,7 +209,7 @@ namespace FinalProject
 			get {
 				return _pbxPlayerCard3;
 			}
-			[MethodImpl(MethodImplOptions.Synchronized)] set {
+			set {
 				_pbxPlayerCard3 = value;
 			}
 		}
@@ -220,7 +219,7 @@ namespace FinalProject
 			get {
 				return _pbxPlayerCard4;
 			}
-			[MethodImpl(MethodImplOptions.Synchronized)] set {
+			set {
 				_pbxPlayerCard4 = value;
 			}
 		}
@@ -230,7 +229,7 @@ namespace FinalProject
 			get {
 				return _pbxPlayerCard5;
 			}
-			[MethodImpl(MethodImplOptions.Synchronized)] set {
+			set {
 				_pbxPlayerCard5 = value;
 			}
 		}
@@ -240,7 +239,7 @@ namespace FinalProject
 			get {
 				return _lblDealerScore;
 			}
-			[MethodImpl(MethodImplOptions.Synchronized)] set {
+			set {
 				_lblDealerScore = value;
 			}
 		}
@@ -250,7 +249,7 @@ namespace FinalProject
 			get {
 				return _lblPlayerScore;
 			}
-			[MethodImpl(MethodImplOptions.Synchronized)] set {
+			set {
 				_lblPlayerScore = value;
 			}
 		}
@@ -260,7 +259,7 @@ namespace FinalProject
 			get {
 				return _lblInstructions3;
 			}
-			[MethodImpl(MethodImplOptions.Synchronized)] set {
+			set {
 				_lblInstructions3 = value;
 			}
 		}
@@ -628,47 +627,46 @@ namespace FinalProject
 					// sharing an element.
 					hand[index].face = deck[pick].face;
 					hand[index].suit = deck[pick].suit;
-					index = (index + 1);
+					index = index + 1;
 				}
 				
-			} while ((picks[0] == picks[1] | picks[0] == picks[2] | picks[0] == picks[3] | picks[0] == picks[4] | picks[0] == picks[5] | picks[0] == picks[6] | picks[0] == picks[7] | picks[0] == picks[8] | picks[0] == picks[9] | picks[1] == picks[2] | picks[1] == picks[3] | picks[1] == picks[4] | picks[1] == picks[5] | picks[1] == picks[6] | picks[1] == picks[7] | picks[1] == picks[8] | picks[1] == picks[9] | picks[2] == picks[3] | picks[2] == picks[4] | picks[2] == picks[5] | picks[2] == picks[6] | picks[2] == picks[7] | picks[2] == picks[8] | picks[2] == picks[9] | picks[3] == picks[4] | picks[3] == picks[5] | picks[3] == picks[6] | picks[3] == picks[7] | picks[3] == picks[8] | picks[3] == picks[9] | picks[4] == picks[5] | picks[4] == picks[6] | picks[4] == picks[7] | picks[4] == picks[8] | picks[4] == picks[9] | picks[5] == picks[6] | picks[5] == picks[7] | picks[5] == picks[8] | picks[5] == picks[9] | picks[6] == picks[7] | picks[6] == picks[8] | picks[6] == picks[9] | picks[7] == picks[8] | picks[7] == picks[9] | picks[8] == picks[9]));
+			} while (picks[0] == picks[1] | picks[0] == picks[2] | picks[0] == picks[3] | picks[0] == picks[4] | picks[0] == picks[5] | picks[0] == picks[6] | picks[0] == picks[7] | picks[0] == picks[8] | picks[0] == picks[9] | picks[1] == picks[2] | picks[1] == picks[3] | picks[1] == picks[4] | picks[1] == picks[5] | picks[1] == picks[6] | picks[1] == picks[7] | picks[1] == picks[8] | picks[1] == picks[9] | picks[2] == picks[3] | picks[2] == picks[4] | picks[2] == picks[5] | picks[2] == picks[6] | picks[2] == picks[7] | picks[2] == picks[8] | picks[2] == picks[9] | picks[3] == picks[4] | picks[3] == picks[5] | picks[3] == picks[6] | picks[3] == picks[7] | picks[3] == picks[8] | picks[3] == picks[9] | picks[4] == picks[5] | picks[4] == picks[6] | picks[4] == picks[7] | picks[4] == picks[8] | picks[4] == picks[9] | picks[5] == picks[6] | picks[5] == picks[7] | picks[5] == picks[8] | picks[5] == picks[9] | picks[6] == picks[7] | picks[6] == picks[8] | picks[6] == picks[9] | picks[7] == picks[8] | picks[7] == picks[9] | picks[8] == picks[9]);
 			// Loads each card image from images/<deck index>.gif under the startup folder, for
 			// example images/27.gif for Clubs, Two. Image.FromFile throws if the file is absent or
 			// unreadable, and the click handler then stops before any rank or score is shown.
 			// Slots 0–4 fill the dealer's row and 5–9 the player's row.
-			pbxDealerCard1.Image = System.Drawing.Image.FromFile(System.Windows.Forms.Application.StartupPath + "/images/" + Microsoft.VisualBasic.CompilerServices.Conversions.ToString(picks[0]) + ".gif");
-			pbxDealerCard2.Image = System.Drawing.Image.FromFile(System.Windows.Forms.Application.StartupPath + "/images/" + Microsoft.VisualBasic.CompilerServices.Conversions.ToString(picks[1]) + ".gif");
-			pbxDealerCard3.Image = System.Drawing.Image.FromFile(System.Windows.Forms.Application.StartupPath + "/images/" + Microsoft.VisualBasic.CompilerServices.Conversions.ToString(picks[2]) + ".gif");
-			pbxDealerCard4.Image = System.Drawing.Image.FromFile(System.Windows.Forms.Application.StartupPath + "/images/" + Microsoft.VisualBasic.CompilerServices.Conversions.ToString(picks[3]) + ".gif");
-			pbxDealerCard5.Image = System.Drawing.Image.FromFile(System.Windows.Forms.Application.StartupPath + "/images/" + Microsoft.VisualBasic.CompilerServices.Conversions.ToString(picks[4]) + ".gif");
-			pbxPlayerCard1.Image = System.Drawing.Image.FromFile(System.Windows.Forms.Application.StartupPath + "/images/" + Microsoft.VisualBasic.CompilerServices.Conversions.ToString(picks[5]) + ".gif");
-			pbxPlayerCard2.Image = System.Drawing.Image.FromFile(System.Windows.Forms.Application.StartupPath + "/images/" + Microsoft.VisualBasic.CompilerServices.Conversions.ToString(picks[6]) + ".gif");
-			pbxPlayerCard3.Image = System.Drawing.Image.FromFile(System.Windows.Forms.Application.StartupPath + "/images/" + Microsoft.VisualBasic.CompilerServices.Conversions.ToString(picks[7]) + ".gif");
-			pbxPlayerCard4.Image = System.Drawing.Image.FromFile(System.Windows.Forms.Application.StartupPath + "/images/" + Microsoft.VisualBasic.CompilerServices.Conversions.ToString(picks[8]) + ".gif");
-			pbxPlayerCard5.Image = System.Drawing.Image.FromFile(System.Windows.Forms.Application.StartupPath + "/images/" + Microsoft.VisualBasic.CompilerServices.Conversions.ToString(picks[9]) + ".gif");
+			pbxDealerCard1.Image = System.Drawing.Image.FromFile(System.Windows.Forms.Application.StartupPath + "/images/" + picks[0] + ".gif");
+			pbxDealerCard2.Image = System.Drawing.Image.FromFile(System.Windows.Forms.Application.StartupPath + "/images/" + picks[1] + ".gif");
+			pbxDealerCard3.Image = System.Drawing.Image.FromFile(System.Windows.Forms.Application.StartupPath + "/images/" + picks[2] + ".gif");
+			pbxDealerCard4.Image = System.Drawing.Image.FromFile(System.Windows.Forms.Application.StartupPath + "/images/" + picks[3] + ".gif");
+			pbxDealerCard5.Image = System.Drawing.Image.FromFile(System.Windows.Forms.Application.StartupPath + "/images/" + picks[4] + ".gif");
+			pbxPlayerCard1.Image = System.Drawing.Image.FromFile(System.Windows.Forms.Application.StartupPath + "/images/" + picks[5] + ".gif");
+			pbxPlayerCard2.Image = System.Drawing.Image.FromFile(System.Windows.Forms.Application.StartupPath + "/images/" + picks[6] + ".gif");
+			pbxPlayerCard3.Image = System.Drawing.Image.FromFile(System.Windows.Forms.Application.StartupPath + "/images/" + picks[7] + ".gif");
+			pbxPlayerCard4.Image = System.Drawing.Image.FromFile(System.Windows.Forms.Application.StartupPath + "/images/" + picks[8] + ".gif");
+			pbxPlayerCard5.Image = System.Drawing.Image.FromFile(System.Windows.Forms.Application.StartupPath + "/images/" + picks[9] + ".gif");
 			// The rank tests run from highest to lowest, and the first match wins. The order
 			// matters below flush: a four-of-a-kind also satisfies the three-of-a-kind, two-pair
 			// and one-pair tests, and a full house satisfies the three-of-a-kind and two-pair
 			// tests. Flush needs all five suits equal to card 0. Because the cards are distinct, a
 			// flush always has five different faces, so it never competes with the face-based
-			// ranks. CompareString with false as the last argument is a binary, case-sensitive
-			// comparison that returns 0 on equality.
-			if ((Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].suit, hand[1].suit, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].suit, hand[2].suit, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].suit, hand[3].suit, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].suit, hand[4].suit, false) == 0)) {
+			// ranks.
+			if (hand[0].suit == hand[1].suit & hand[0].suit == hand[2].suit & hand[0].suit == hand[3].suit & hand[0].suit == hand[4].suit) {
 				lblDealerPokerValue.Text = "Dealer has a Flush";
 				dealerRank = 6;
-			} else if ((Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[1].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[2].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[3].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[2].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[3].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[1].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[3].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[1].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[2].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[1].face, hand[2].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[1].face, hand[3].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[1].face, hand[4].face, false) == 0)) {
+			} else if (hand[0].face == hand[1].face & hand[0].face == hand[2].face & hand[0].face == hand[3].face | hand[0].face == hand[2].face & hand[0].face == hand[3].face & hand[0].face == hand[4].face | hand[0].face == hand[1].face & hand[0].face == hand[3].face & hand[0].face == hand[4].face | hand[0].face == hand[1].face & hand[0].face == hand[2].face & hand[0].face == hand[4].face | hand[1].face == hand[2].face & hand[1].face == hand[3].face & hand[1].face == hand[4].face) {
 				lblDealerPokerValue.Text = "Dealer has Four-of-a-kind";
 				dealerRank = 5;
-			} else if ((Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[1].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[2].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[3].face, hand[4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[2].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[3].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[1].face, hand[4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[3].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[4].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[1].face, hand[2].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[1].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[3].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[2].face, hand[4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[1].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[4].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[2].face, hand[3].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[2].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[4].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[1].face, hand[3].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[1].face, hand[2].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[1].face, hand[3].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[1].face, hand[2].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[1].face, hand[4].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[3].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[1].face, hand[3].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[1].face, hand[4].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[2].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[2].face, hand[3].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[2].face, hand[4].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[1].face, false) == 0)) {
+			} else if (hand[0].face == hand[1].face & hand[0].face == hand[2].face & hand[3].face == hand[4].face | hand[0].face == hand[2].face & hand[0].face == hand[3].face & hand[1].face == hand[4].face | hand[0].face == hand[3].face & hand[0].face == hand[4].face & hand[1].face == hand[2].face | hand[0].face == hand[1].face & hand[0].face == hand[3].face & hand[2].face == hand[4].face | hand[0].face == hand[1].face & hand[0].face == hand[4].face & hand[2].face == hand[3].face | hand[0].face == hand[2].face & hand[0].face == hand[4].face & hand[1].face == hand[3].face | hand[1].face == hand[2].face & hand[1].face == hand[3].face & hand[0].face == hand[4].face | hand[1].face == hand[2].face & hand[1].face == hand[4].face & hand[0].face == hand[3].face | hand[1].face == hand[3].face & hand[1].face == hand[4].face & hand[0].face == hand[2].face | hand[2].face == hand[3].face & hand[2].face == hand[4].face & hand[0].face == hand[1].face) {
 				lblDealerPokerValue.Text = "Dealer has a Full House";
 				dealerRank = 4;
-			} else if ((Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[1].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[2].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[2].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[3].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[3].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[1].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[3].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[1].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[2].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[1].face, hand[2].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[1].face, hand[3].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[1].face, hand[2].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[1].face, hand[4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[1].face, hand[3].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[1].face, hand[4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[2].face, hand[3].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[2].face, hand[4].face, false) == 0)) {
+			} else if (hand[0].face == hand[1].face & hand[0].face == hand[2].face | hand[0].face == hand[2].face & hand[0].face == hand[3].face | hand[0].face == hand[3].face & hand[0].face == hand[4].face | hand[0].face == hand[1].face & hand[0].face == hand[3].face | hand[0].face == hand[1].face & hand[0].face == hand[4].face | hand[0].face == hand[2].face & hand[0].face == hand[4].face | hand[1].face == hand[2].face & hand[1].face == hand[3].face | hand[1].face == hand[2].face & hand[1].face == hand[4].face | hand[1].face == hand[3].face & hand[1].face == hand[4].face | hand[2].face == hand[3].face & hand[2].face == hand[4].face) {
 				lblDealerPokerValue.Text = "Dealer has Three-of-a-kind";
 				dealerRank = 3;
-			} else if ((Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[1].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[2].face, hand[3].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[1].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[2].face, hand[4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[1].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[3].face, hand[4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[2].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[1].face, hand[3].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[2].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[1].face, hand[4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[2].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[3].face, hand[4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[3].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[1].face, hand[2].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[3].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[1].face, hand[4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[3].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[2].face, hand[4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[4].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[1].face, hand[2].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[4].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[1].face, hand[3].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[4].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[2].face, hand[3].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[1].face, hand[2].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[3].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[1].face, hand[2].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[1].face, hand[2].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[3].face, hand[4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[1].face, hand[3].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[2].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[1].face, hand[3].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[1].face, hand[3].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[2].face, hand[4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[1].face, hand[4].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[2].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[1].face, hand[4].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[3].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[1].face, hand[4].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[2].face, hand[3].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[2].face, hand[3].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[1].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[2].face, hand[3].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[2].face, hand[3].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[1].face, hand[4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[2].face, hand[4].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[1].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[2].face, hand[4].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[3].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[2].face, hand[4].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[1].face, hand[3].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[3].face, hand[4].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[1].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[3].face, hand[4].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[2].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[3].face, hand[4].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[1].face, hand[2].face, false) == 0)) {
+			} else if (hand[0].face == hand[1].face & hand[2].face == hand[3].face | hand[0].face == hand[1].face & hand[2].face == hand[4].face | hand[0].face == hand[1].face & hand[3].face == hand[4].face | hand[0].face == hand[2].face & hand[1].face == hand[3].face | hand[0].face == hand[2].face & hand[1].face == hand[4].face | hand[0].face == hand[2].face & hand[3].face == hand[4].face | hand[0].face == hand[3].face & hand[1].face == hand[2].face | hand[0].face == hand[3].face & hand[1].face == hand[4].face | hand[0].face == hand[3].face & hand[2].face == hand[4].face | hand[0].face == hand[4].face & hand[1].face == hand[2].face | hand[0].face == hand[4].face & hand[1].face == hand[3].face | hand[0].face == hand[4].face & hand[2].face == hand[3].face | hand[1].face == hand[2].face & hand[0].face == hand[3].face | hand[1].face == hand[2].face & hand[0].face == hand[4].face | hand[1].face == hand[2].face & hand[3].face == hand[4].face | hand[1].face == hand[3].face & hand[0].face == hand[2].face | hand[1].face == hand[3].face & hand[0].face == hand[4].face | hand[1].face == hand[3].face & hand[2].face == hand[4].face | hand[1].face == hand[4].face & hand[0].face == hand[2].face | hand[1].face == hand[4].face & hand[0].face == hand[3].face | hand[1].face == hand[4].face & hand[2].face == hand[3].face | hand[2].face == hand[3].face & hand[0].face == hand[1].face | hand[2].face == hand[3].face & hand[0].face == hand[4].face | hand[2].face == hand[3].face & hand[1].face == hand[4].face | hand[2].face == hand[4].face & hand[0].face == hand[1].face | hand[2].face == hand[4].face & hand[0].face == hand[3].face | hand[2].face == hand[4].face & hand[1].face == hand[3].face | hand[3].face == hand[4].face & hand[0].face == hand[1].face | hand[3].face == hand[4].face & hand[0].face == hand[2].face | hand[3].face == hand[4].face & hand[1].face == hand[2].face) {
 				lblDealerPokerValue.Text = "Dealer has Two Pair";
 				dealerRank = 2;
-			} else if ((Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[1].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[2].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[3].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[0].face, hand[4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[1].face, hand[2].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[1].face, hand[3].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[1].face, hand[4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[2].face, hand[3].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[2].face, hand[4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[3].face, hand[4].face, false) == 0)) {
+			} else if (hand[0].face == hand[1].face | hand[0].face == hand[2].face | hand[0].face == hand[3].face | hand[0].face == hand[4].face | hand[1].face == hand[2].face | hand[1].face == hand[3].face | hand[1].face == hand[4].face | hand[2].face == hand[3].face | hand[2].face == hand[4].face | hand[3].face == hand[4].face) {
 				lblDealerPokerValue.Text = "Dealer has One Pair";
 				dealerRank = 1;
 			} else {
@@ -677,22 +675,22 @@ namespace FinalProject
 			}
 			// Same ladder as the dealer's, applied to slots PlayerMin to PlayerMin + 4, that is
 			// slots 5–9. The ranks use the same 0–6 scale, so the two results compare directly.
-			if ((Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].suit, hand[PlayerMin + 1].suit, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].suit, hand[PlayerMin + 2].suit, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].suit, hand[PlayerMin + 3].suit, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].suit, hand[PlayerMin + 4].suit, false) == 0)) {
+			if (hand[PlayerMin].suit == hand[PlayerMin + 1].suit & hand[PlayerMin].suit == hand[PlayerMin + 2].suit & hand[PlayerMin].suit == hand[PlayerMin + 3].suit & hand[PlayerMin].suit == hand[PlayerMin + 4].suit) {
 				lblPlayerPokerValue.Text = "Player has a Flush";
 				playerRank = 6;
-			} else if ((Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 1].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 2].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 3].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 2].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 3].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 1].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 3].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 1].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 2].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 1].face, hand[PlayerMin + 2].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 1].face, hand[PlayerMin + 3].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 1].face, hand[PlayerMin + 4].face, false) == 0)) {
+			} else if (hand[PlayerMin].face == hand[PlayerMin + 1].face & hand[PlayerMin].face == hand[PlayerMin + 2].face & hand[PlayerMin].face == hand[PlayerMin + 3].face | hand[PlayerMin].face == hand[PlayerMin + 2].face & hand[PlayerMin].face == hand[PlayerMin + 3].face & hand[PlayerMin].face == hand[PlayerMin + 4].face | hand[PlayerMin].face == hand[PlayerMin + 1].face & hand[PlayerMin].face == hand[PlayerMin + 3].face & hand[PlayerMin].face == hand[PlayerMin + 4].face | hand[PlayerMin].face == hand[PlayerMin + 1].face & hand[PlayerMin].face == hand[PlayerMin + 2].face & hand[PlayerMin].face == hand[PlayerMin + 4].face | hand[PlayerMin + 1].face == hand[PlayerMin + 2].face & hand[PlayerMin + 1].face == hand[PlayerMin + 3].face & hand[PlayerMin + 1].face == hand[PlayerMin + 4].face) {
 				lblPlayerPokerValue.Text = "Player has Four-of-a-kind";
 				playerRank = 5;
-			} else if ((Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 1].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 2].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 3].face, hand[PlayerMin + 4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 2].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 3].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 1].face, hand[PlayerMin + 4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 3].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 4].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 1].face, hand[PlayerMin + 2].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 1].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 3].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 2].face, hand[PlayerMin + 4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 1].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 4].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 2].face, hand[PlayerMin + 3].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 2].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 4].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 1].face, hand[PlayerMin + 3].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 1].face, hand[PlayerMin + 2].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 1].face, hand[PlayerMin + 3].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 1].face, hand[PlayerMin + 2].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 1].face, hand[PlayerMin + 4].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 3].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 1].face, hand[PlayerMin + 3].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 1].face, hand[PlayerMin + 4].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 2].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 2].face, hand[PlayerMin + 3].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 2].face, hand[PlayerMin + 4].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 1].face, false) == 0)) {
+			} else if (hand[PlayerMin].face == hand[PlayerMin + 1].face & hand[PlayerMin].face == hand[PlayerMin + 2].face & hand[PlayerMin + 3].face == hand[PlayerMin + 4].face | hand[PlayerMin].face == hand[PlayerMin + 2].face & hand[PlayerMin].face == hand[PlayerMin + 3].face & hand[PlayerMin + 1].face == hand[PlayerMin + 4].face | hand[PlayerMin].face == hand[PlayerMin + 3].face & hand[PlayerMin].face == hand[PlayerMin + 4].face & hand[PlayerMin + 1].face == hand[PlayerMin + 2].face | hand[PlayerMin].face == hand[PlayerMin + 1].face & hand[PlayerMin].face == hand[PlayerMin + 3].face & hand[PlayerMin + 2].face == hand[PlayerMin + 4].face | hand[PlayerMin].face == hand[PlayerMin + 1].face & hand[PlayerMin].face == hand[PlayerMin + 4].face & hand[PlayerMin + 2].face == hand[PlayerMin + 3].face | hand[PlayerMin].face == hand[PlayerMin + 2].face & hand[PlayerMin].face == hand[PlayerMin + 4].face & hand[PlayerMin + 1].face == hand[PlayerMin + 3].face | hand[PlayerMin + 1].face == hand[PlayerMin + 2].face & hand[PlayerMin + 1].face == hand[PlayerMin + 3].face & hand[PlayerMin].face == hand[PlayerMin + 4].face | hand[PlayerMin + 1].face == hand[PlayerMin + 2].face & hand[PlayerMin + 1].face == hand[PlayerMin + 4].face & hand[PlayerMin].face == hand[PlayerMin + 3].face | hand[PlayerMin + 1].face == hand[PlayerMin + 3].face & hand[PlayerMin + 1].face == hand[PlayerMin + 4].face & hand[PlayerMin].face == hand[PlayerMin + 2].face | hand[PlayerMin + 2].face == hand[PlayerMin + 3].face & hand[PlayerMin + 2].face == hand[PlayerMin + 4].face & hand[PlayerMin].face == hand[PlayerMin + 1].face) {
 				lblPlayerPokerValue.Text = "Player has a Full House";
 				playerRank = 4;
-			} else if ((Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 1].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 2].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 2].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 3].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 3].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 1].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 3].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 1].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 2].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 1].face, hand[PlayerMin + 2].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 1].face, hand[PlayerMin + 3].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 1].face, hand[PlayerMin + 2].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 1].face, hand[PlayerMin + 4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 1].face, hand[PlayerMin + 3].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 1].face, hand[PlayerMin + 4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 2].face, hand[PlayerMin + 3].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 2].face, hand[PlayerMin + 4].face, false) == 0)) {
+			} else if (hand[PlayerMin].face == hand[PlayerMin + 1].face & hand[PlayerMin].face == hand[PlayerMin + 2].face | hand[PlayerMin].face == hand[PlayerMin + 2].face & hand[PlayerMin].face == hand[PlayerMin + 3].face | hand[PlayerMin].face == hand[PlayerMin + 3].face & hand[PlayerMin].face == hand[PlayerMin + 4].face | hand[PlayerMin].face == hand[PlayerMin + 1].face & hand[PlayerMin].face == hand[PlayerMin + 3].face | hand[PlayerMin].face == hand[PlayerMin + 1].face & hand[PlayerMin].face == hand[PlayerMin + 4].face | hand[PlayerMin].face == hand[PlayerMin + 2].face & hand[PlayerMin].face == hand[PlayerMin + 4].face | hand[PlayerMin + 1].face == hand[PlayerMin + 2].face & hand[PlayerMin + 1].face == hand[PlayerMin + 3].face | hand[PlayerMin + 1].face == hand[PlayerMin + 2].face & hand[PlayerMin + 1].face == hand[PlayerMin + 4].face | hand[PlayerMin + 1].face == hand[PlayerMin + 3].face & hand[PlayerMin + 1].face == hand[PlayerMin + 4].face | hand[PlayerMin + 2].face == hand[PlayerMin + 3].face & hand[PlayerMin + 2].face == hand[PlayerMin + 4].face) {
 				lblPlayerPokerValue.Text = "Player has Three-of-a-kind";
 				playerRank = 3;
-			} else if ((Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 1].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 2].face, hand[PlayerMin + 3].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 1].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 2].face, hand[PlayerMin + 4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 1].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 3].face, hand[PlayerMin + 4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 2].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 1].face, hand[PlayerMin + 3].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 2].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 1].face, hand[PlayerMin + 4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 2].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 3].face, hand[PlayerMin + 4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 3].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 1].face, hand[PlayerMin + 2].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 3].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 1].face, hand[PlayerMin + 4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 3].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 2].face, hand[PlayerMin + 4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 4].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 1].face, hand[PlayerMin + 2].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 4].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 1].face, hand[PlayerMin + 3].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 4].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 2].face, hand[PlayerMin + 3].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 1].face, hand[PlayerMin + 2].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 3].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 1].face, hand[PlayerMin + 2].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 1].face, hand[PlayerMin + 2].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 3].face, hand[PlayerMin + 4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 1].face, hand[PlayerMin + 3].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 2].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 1].face, hand[PlayerMin + 3].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 1].face, hand[PlayerMin + 3].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 2].face, hand[PlayerMin + 4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 1].face, hand[PlayerMin + 4].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 2].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 1].face, hand[PlayerMin + 4].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 3].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 1].face, hand[PlayerMin + 4].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 2].face, hand[PlayerMin + 3].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 2].face, hand[PlayerMin + 3].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 1].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 2].face, hand[PlayerMin + 3].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 2].face, hand[PlayerMin + 3].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 1].face, hand[PlayerMin + 4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 2].face, hand[PlayerMin + 4].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 1].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 2].face, hand[PlayerMin + 4].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 3].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 2].face, hand[PlayerMin + 4].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 1].face, hand[PlayerMin + 3].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 3].face, hand[PlayerMin + 4].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 1].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 3].face, hand[PlayerMin + 4].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 2].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 3].face, hand[PlayerMin + 4].face, false) == 0 & Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 1].face, hand[PlayerMin + 2].face, false) == 0)) {
+			} else if (hand[PlayerMin].face == hand[PlayerMin + 1].face & hand[PlayerMin + 2].face == hand[PlayerMin + 3].face | hand[PlayerMin].face == hand[PlayerMin + 1].face & hand[PlayerMin + 2].face == hand[PlayerMin + 4].face | hand[PlayerMin].face == hand[PlayerMin + 1].face & hand[PlayerMin + 3].face == hand[PlayerMin + 4].face | hand[PlayerMin].face == hand[PlayerMin + 2].face & hand[PlayerMin + 1].face == hand[PlayerMin + 3].face | hand[PlayerMin].face == hand[PlayerMin + 2].face & hand[PlayerMin + 1].face == hand[PlayerMin + 4].face | hand[PlayerMin].face == hand[PlayerMin + 2].face & hand[PlayerMin + 3].face == hand[PlayerMin + 4].face | hand[PlayerMin].face == hand[PlayerMin + 3].face & hand[PlayerMin + 1].face == hand[PlayerMin + 2].face | hand[PlayerMin].face == hand[PlayerMin + 3].face & hand[PlayerMin + 1].face == hand[PlayerMin + 4].face | hand[PlayerMin].face == hand[PlayerMin + 3].face & hand[PlayerMin + 2].face == hand[PlayerMin + 4].face | hand[PlayerMin].face == hand[PlayerMin + 4].face & hand[PlayerMin + 1].face == hand[PlayerMin + 2].face | hand[PlayerMin].face == hand[PlayerMin + 4].face & hand[PlayerMin + 1].face == hand[PlayerMin + 3].face | hand[PlayerMin].face == hand[PlayerMin + 4].face & hand[PlayerMin + 2].face == hand[PlayerMin + 3].face | hand[PlayerMin + 1].face == hand[PlayerMin + 2].face & hand[PlayerMin].face == hand[PlayerMin + 3].face | hand[PlayerMin + 1].face == hand[PlayerMin + 2].face & hand[PlayerMin].face == hand[PlayerMin + 4].face | hand[PlayerMin + 1].face == hand[PlayerMin + 2].face & hand[PlayerMin + 3].face == hand[PlayerMin + 4].face | hand[PlayerMin + 1].face == hand[PlayerMin + 3].face & hand[PlayerMin].face == hand[PlayerMin + 2].face | hand[PlayerMin + 1].face == hand[PlayerMin + 3].face & hand[PlayerMin].face == hand[PlayerMin + 4].face | hand[PlayerMin + 1].face == hand[PlayerMin + 3].face & hand[PlayerMin + 2].face == hand[PlayerMin + 4].face | hand[PlayerMin + 1].face == hand[PlayerMin + 4].face & hand[PlayerMin].face == hand[PlayerMin + 2].face | hand[PlayerMin + 1].face == hand[PlayerMin + 4].face & hand[PlayerMin].face == hand[PlayerMin + 3].face | hand[PlayerMin + 1].face == hand[PlayerMin + 4].face & hand[PlayerMin + 2].face == hand[PlayerMin + 3].face | hand[PlayerMin + 2].face == hand[PlayerMin + 3].face & hand[PlayerMin].face == hand[PlayerMin + 1].face | hand[PlayerMin + 2].face == hand[PlayerMin + 3].face & hand[PlayerMin].face == hand[PlayerMin + 4].face | hand[PlayerMin + 2].face == hand[PlayerMin + 3].face & hand[PlayerMin + 1].face == hand[PlayerMin + 4].face | hand[PlayerMin + 2].face == hand[PlayerMin + 4].face & hand[PlayerMin].face == hand[PlayerMin + 1].face | hand[PlayerMin + 2].face == hand[PlayerMin + 4].face & hand[PlayerMin].face == hand[PlayerMin + 3].face | hand[PlayerMin + 2].face == hand[PlayerMin + 4].face & hand[PlayerMin + 1].face == hand[PlayerMin + 3].face | hand[PlayerMin + 3].face == hand[PlayerMin + 4].face & hand[PlayerMin].face == hand[PlayerMin + 1].face | hand[PlayerMin + 3].face == hand[PlayerMin + 4].face & hand[PlayerMin].face == hand[PlayerMin + 2].face | hand[PlayerMin + 3].face == hand[PlayerMin + 4].face & hand[PlayerMin + 1].face == hand[PlayerMin + 2].face) {
 				lblPlayerPokerValue.Text = "Player has Two Pair";
 				playerRank = 2;
-			} else if ((Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 1].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 2].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 3].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin].face, hand[PlayerMin + 4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 1].face, hand[PlayerMin + 2].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 1].face, hand[PlayerMin + 3].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 1].face, hand[PlayerMin + 4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 2].face, hand[PlayerMin + 3].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 2].face, hand[PlayerMin + 4].face, false) == 0 | Microsoft.VisualBasic.CompilerServices.Operators.CompareString(hand[PlayerMin + 3].face, hand[PlayerMin + 4].face, false) == 0)) {
+			} else if (hand[PlayerMin].face == hand[PlayerMin + 1].face | hand[PlayerMin].face == hand[PlayerMin + 2].face | hand[PlayerMin].face == hand[PlayerMin + 3].face | hand[PlayerMin].face == hand[PlayerMin + 4].face | hand[PlayerMin + 1].face == hand[PlayerMin + 2].face | hand[PlayerMin + 1].face == hand[PlayerMin + 3].face | hand[PlayerMin + 1].face == hand[PlayerMin + 4].face | hand[PlayerMin + 2].face == hand[PlayerMin + 3].face | hand[PlayerMin + 2].face == hand[PlayerMin + 4].face | hand[PlayerMin + 3].face == hand[PlayerMin + 4].face) {
 				lblPlayerPokerValue.Text = "Player has One Pair";
 				playerRank = 1;
 			} else {
@@ -704,20 +702,20 @@ namespace FinalProject
 			// player one pair (1) adds 4 to the dealer and 1 to the player. Two busts add 0 to
 			// both. Since the ranks are integers, exactly one of the three branches always runs.
 			if (dealerRank == playerRank) {
-				totalDealerScore = (totalDealerScore + dealerRank);
-				totalPlayerScore = (totalPlayerScore + playerRank);
-				lblDealerScore.Text = "Dealer Ties : Score = " + Microsoft.VisualBasic.CompilerServices.Conversions.ToString(totalDealerScore);
-				lblPlayerScore.Text = "Player Ties : Score = " + Microsoft.VisualBasic.CompilerServices.Conversions.ToString(totalPlayerScore);
+				totalDealerScore = totalDealerScore + dealerRank;
+				totalPlayerScore = totalPlayerScore + playerRank;
+				lblDealerScore.Text = "Dealer Ties : Score = " + totalDealerScore;
+				lblPlayerScore.Text = "Player Ties : Score = " + totalPlayerScore;
 			} else if (dealerRank > playerRank) {
-				totalDealerScore = (totalDealerScore + dealerRank);
-				totalPlayerScore = (totalPlayerScore + playerRank);
-				lblDealerScore.Text = "Dealer Wins : Score = " + Microsoft.VisualBasic.CompilerServices.Conversions.ToString(totalDealerScore);
-				lblPlayerScore.Text = "Player Loses : Score = " + Microsoft.VisualBasic.CompilerServices.Conversions.ToString(totalPlayerScore);
+				totalDealerScore = totalDealerScore + dealerRank;
+				totalPlayerScore = totalPlayerScore + playerRank;
+				lblDealerScore.Text = "Dealer Wins : Score = " + totalDealerScore;
+				lblPlayerScore.Text = "Player Loses : Score = " + totalPlayerScore;
 			} else if (dealerRank < playerRank) {
-				totalDealerScore = (totalDealerScore + dealerRank);
-				totalPlayerScore = (totalPlayerScore + playerRank);
-				lblDealerScore.Text = "Dealer Loses : Score = " + Microsoft.VisualBasic.CompilerServices.Conversions.ToString(totalDealerScore);
-				lblPlayerScore.Text = "Player Wins : Score = " + Microsoft.VisualBasic.CompilerServices.Conversions.ToString(totalPlayerScore);
+				totalDealerScore = totalDealerScore + dealerRank;
+				totalPlayerScore = totalPlayerScore + playerRank;
+				lblDealerScore.Text = "Dealer Loses : Score = " + totalDealerScore;
+				lblPlayerScore.Text = "Player Wins : Score = " + totalPlayerScore;
 			}
 		}
 		
@@ -729,7 +727,7 @@ namespace FinalProject
 			Dispose();
 		}
 		
-		private void PictureBox1_Click(System.Object sender, System.EventArgs e)
+		private void pbxDealerCard2_Click(System.Object sender, System.EventArgs e)
 		{
 		}
 		
