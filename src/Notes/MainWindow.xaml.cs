@@ -234,13 +234,11 @@ namespace Notes
         private string GenerateID()
         {
             byte[] buff = new byte[32];
-            string ID;
             using (RandomNumberGenerator rng = RandomNumberGenerator.Create())
             {
                 rng.GetBytes(buff);
             }
-            ID = System.Convert.ToBase64String(buff);
-            return ID;
+            return System.Convert.ToBase64String(buff);
         }
         /// <summary>
         /// Finds the note element whose id child matches the selected note, detaches it, updates
