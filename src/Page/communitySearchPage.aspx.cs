@@ -38,8 +38,8 @@ namespace FinalProject.Page
                     div.ID = mReader["communityCode"].ToString();
                     div.Attributes.Add("class", "border-top border-bottom border-secondary mt-3 mb-3 pt-3 pb-3");
 
-                    string writeValforUserName = mReader["communityName"].ToString();
-                    string writeValforUserID = mReader["communityDes"].ToString();
+                    string communityNameText = mReader["communityName"].ToString();
+                    string communityDesText = mReader["communityDes"].ToString();
 
                     Image tablecl1 = new Image();
                     tablecl1.ImageUrl = "~/Imgs/layout-text-window-reverse.svg";
@@ -47,13 +47,13 @@ namespace FinalProject.Page
                     tablecl1.Height = 25;
 
                     LinkButton tablecl2 = new LinkButton();
-                    tablecl2.Text = Server.HtmlEncode(writeValforUserName);
+                    tablecl2.Text = Server.HtmlEncode(communityNameText);
                     tablecl2.Width = 200;
                     tablecl2.CssClass = "p-3";
-                    tablecl2.PostBackUrl = "~/WebContent/Page/postListPage.aspx?Page=" + Server.UrlEncode(writeValforUserName);
+                    tablecl2.PostBackUrl = "~/WebContent/Page/postListPage.aspx?Page=" + Server.UrlEncode(communityNameText);
 
                     Label tablecl3 = new Label();
-                    tablecl3.Text = Server.HtmlEncode(writeValforUserID);
+                    tablecl3.Text = Server.HtmlEncode(communityDesText);
                     tablecl3.CssClass = "p-3";
 
                     div.Controls.Add(tablecl1);
