@@ -57,7 +57,7 @@ namespace FinalProject.Controllers
             if (Session["Check"] == null && Session["admin"] == null)
                 return RedirectToAction("LogIn", "Home");
             int id = GetMaxID();
-            string name = ((UserInfo)(Session["check"] ?? Session["admin"])).UserName;
+            string name = ((UserInfo)(Session["Check"] ?? Session["admin"])).UserName;
             for (int i = 1; i <= Request.Files.Count; i++)
             {
                 var File = Request.Files[i - 1];
@@ -87,7 +87,7 @@ namespace FinalProject.Controllers
         {
             if (Session["Check"] != null || Session["admin"] != null)
             {
-                var user = (UserInfo)(Session["check"] ?? Session["admin"]);
+                var user = (UserInfo)(Session["Check"] ?? Session["admin"]);
                 var data = dbe.Adds.Where(x => x.UserName == user.UserName).Select(x => x);
                 return View(data);
             }
@@ -96,15 +96,15 @@ namespace FinalProject.Controllers
         public ActionResult Catagory()
         {
             string data = Request["data"];
-            var Author = dbe.Adds.Where(x => x.Ctagory == data).Select(x => x);
-            return View(Author);
+            var adds = dbe.Adds.Where(x => x.Ctagory == data).Select(x => x);
+            return View(adds);
         }
 
         public ActionResult delete(int id)
         {
             if (Session["Check"] != null || Session["admin"] != null)
             {
-                var user = (UserInfo)(Session["check"] ?? Session["admin"]);
+                var user = (UserInfo)(Session["Check"] ?? Session["admin"]);
                 var delete = dbe.Adds.Where(x => x.AddId == id && x.UserName == user.UserName);
                 dbe.Adds.RemoveRange(delete);
                 dbe.SaveChanges();
@@ -115,7 +115,7 @@ namespace FinalProject.Controllers
 
         public ActionResult LogOut()
         {
-            Session["check"] = null;
+            Session["Check"] = null;
             return RedirectToAction("Index", "Home");
         }
     }
